@@ -94,6 +94,12 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model
         public string contentType;
     }
 
+    /// <summary>
+    /// ファイルアップロード元情報を保持するためのクラスです
+    /// </summary>
+    public class UploaderInfo {
+    }
+
     #endregion
 
     #endregion

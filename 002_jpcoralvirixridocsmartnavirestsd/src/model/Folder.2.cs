@@ -84,6 +84,12 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model
     }
 
     /// <summary>
+    /// ファイルアイコン情報を保持するためのクラスです
+    /// </summary>
+    public class Icon {
+    }
+
+    /// <summary>
     /// 取得フォルダ情報を保持するためのクラスです
     /// </summary>
     public class FolderInfo {

@@ -49,5 +49,15 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model
 
     #endregion
 
+    #region auth
+
+    /// <summary>
+    /// 認証情報を保持するためのクラスです
+    /// </summary>
+    public class LoginAuthInfo {
+    }
+
+    #endregion
+
     #endregion
 }

@@ -5,6 +5,7 @@ using System.Net;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.common;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
 using RestSharp;
+using RestSharp.Authenticators;
 using Newtonsoft.Json;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource

@@ -4,6 +4,7 @@ using System.IO;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.common;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
 using RestSharp;
+using Version = jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Version;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
 {

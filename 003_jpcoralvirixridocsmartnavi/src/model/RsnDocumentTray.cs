@@ -5,7 +5,6 @@ using System.IO;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
 using ResourceClient = jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.resource;
-using jp.co.ralvirix.ridoc.smartnavi.restsdk.util;
 using jp.co.ralvirix.ridoc.smartnavi.util;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.resource;
-using jp.co.ralvirix.ridoc.smartnavi.restsdk.util;
 
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
 using ResourceClient = jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
-using jp.co.ralvirix.ridoc.smartnavi.restsdk.util;
 using _ResourceClient = jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.model

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
 using RestClient = jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.resource;
-using jp.co.ralvirix.ridoc.smartnavi.restsdk.util;
 using jp.co.ralvirix.ridoc.smartnavi.util;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.model

@@ -1,6 +1,5 @@
 using System;
 
-using jp.co.ralvirix.ridoc.smartnavi.restsdk.util;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
 using ResourceClient = jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient;
 using jp.co.ralvirix.ridoc.smartnavi.util;

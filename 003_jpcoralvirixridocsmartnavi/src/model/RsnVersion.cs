@@ -1,5 +1,6 @@
 using System;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
+using Version = jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Version;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.model
 {

@@ -3,12 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 
-using jp.co.ralvirix.ridoc.smartnavi.exception;
 using jp.co.ralvirix.ridoc.smartnavi.model;
 using jp.co.ralvirix.ridoc.smartnavi.model.acl;
-using jp.co.ralvirix.ridoc.smartnavi.model.meta;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.resource;
 using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
+using FileInfo = System.IO.FileInfo;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.util {
 
