@@ -5,19 +5,21 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace RidocDataToTallatro.Tests
 {
     /// <summary>
     /// Starts the stand-ins from stubs/ (their build output) on free loopback ports, with a fresh
-    /// database file, for the tests of one collection.
+    /// database file and the document store below, for the tests of one collection.
     /// </summary>
     public sealed class StandIns : IDisposable
     {
         public readonly string Root;
         public readonly string WorkDirectory;
         public readonly string SqlServer;
+        public readonly string DocumentServerUrl;
         private readonly List<Process> processes = new List<Process>();
 
         public StandIns()
@@ -36,6 +38,66 @@ namespace RidocDataToTallatro.Tests
             Start(Path.Combine(Root, "stubs", "SqlServer", "bin", configuration, "net10.0", "SqlServer.dll"),
                 sqlPort + " \"" + Path.Combine(WorkDirectory, "ridoc.db") + "\" \"" + Path.Combine(Root, "001_RidocDataToTallatro", "sql", "schema.sql") + "\"");
             SqlServer = "127.0.0.1," + sqlPort;
+
+            int documentPort = FreePort();
+            string store = Path.Combine(WorkDirectory, "store.json");
+            File.WriteAllText(store, JsonConvert.SerializeObject(Store()));
+            Start(Path.Combine(Root, "stubs", "DocumentServer", "bin", configuration, "net10.0", "DocumentServer.dll"),
+                documentPort + " \"" + store + "\"");
+            DocumentServerUrl = "http://127.0.0.1:" + documentPort + "/";
+        }
+
+        /// <summary>
+        /// The cabinet CAB: document D0 and folders F1 (F11 with D11 and D12 that has no PDF, then
+        /// D13) and F2 with 101 subfolders B001..B101, so that a walk writes more than 100 rows.
+        /// </summary>
+        private static object Store()
+        {
+            var folders = new List<object>
+            {
+                new { id = "F1", name = "Rules", parentId = (string)null },
+                new { id = "F11", name = "Work's rules", parentId = "F1" },
+                new { id = "F2", name = "Bulk", parentId = (string)null },
+            };
+            for (int i = 1; i <= 101; i++)
+            {
+                folders.Add(new { id = "B" + i.ToString("000"), name = "Box " + i, parentId = "F2" });
+            }
+            return new
+            {
+                serverName = "test",
+                rsnVersion = "2.1.2.0",
+                users = new[] { new { id = "U1", account = "batch", password = "secret", domain = "" } },
+                cabinet = new { id = "CAB", name = "Cabinet" },
+                folders,
+                documents = new[]
+                {
+                    Document("D11", "O'Neil memo", "F11", 1, "2024/1/31", "XY1-2", new { name = "memo", pdf = "d11.pdf" }),
+                    Document("D12", "Draft", "F11", 2, "20240101", "DRAFT0000001", new { name = "draft", pdf = (string)null }),
+                    Document("D13", "Plan", "F1", 2, "20231231", "ABC1234567", new { name = "plan", pdf = "d13.pdf" }),
+                    Document("D0", "Notice", null, 2, "２０２４０１３１", "ＡＢＣＤ１２３－４５６", new { name = "notice", pdf = "d0.pdf" }),
+                },
+            };
+        }
+
+        private static object Document(string id, string name, string folderId, int status, string sendDate, string number, params object[] sections)
+        {
+            return new
+            {
+                id, name, folderId, status, userString1 = sendDate, userString2 = number,
+                lastUpdateDate = "2024-02-01T10:20:30", retensionDate = "2034-03-31T23:59:58", sections,
+            };
+        }
+
+        /// <summary>
+        /// Runs Main with the 14 arguments, counted from 1 as the README lists them; arguments 3 to
+        /// 6 and 10 point at the stand-in and a log folder here.
+        /// </summary>
+        public int Main(string workCode, string id = "", string level = "0", string node = "0", string saveDirectory = "",
+            string session = "", string words = "", string user = "", string password = "")
+        {
+            return RidocDataToTallatro.Main(new[] { workCode, saveDirectory, SqlServer, "sa", "sa", "ridoc", id, level, node,
+                Path.Combine(WorkDirectory, "log"), session, words, user, password });
         }
 
         /// <summary>Runs SQL through the stand-in and returns the rows of its result, as text.</summary>
@@ -60,6 +122,12 @@ namespace RidocDataToTallatro.Tests
                 }
             }
             return rows;
+        }
+
+        /// <summary>Points the control row at the document-server stand-in and its user.</summary>
+        public void UseDocumentServer()
+        {
+            SetControlRow(DocumentServerUrl, "batch", "secret", "");
         }
 
         /// <summary>Leaves exactly this row in M_DOC_RIDOC_CTL.</summary>

@@ -1,0 +1,189 @@
+// Document-server stand-in (a stub, not the document server): a small REST service on
+// 127.0.0.1 under /rsn/rest/ that answers the calls the program's jobs make through the SDK,
+// computed from a JSON store file (users, one cabinet, folders, documents and their sections;
+// each section's PDF is a file beside the store).
+//
+//   DocumentServer <port> <store.json>
+//
+// Basic auth as the SDK sends it: "systeminfo:" for the server info, "authenticate:account:
+// password:domain" to log in, "accesstoken:<token>" for everything else. A missing or ended token
+// gives 401, an unknown id 404.
+using System.Collections.Concurrent;
+using System.Text;
+using System.Text.Json;
+
+string storePath = Path.GetFullPath(args[1]);
+var store = JsonSerializer.Deserialize<Store>(File.ReadAllText(storePath), new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+var tokens = new ConcurrentDictionary<string, User>();
+
+var builder = WebApplication.CreateBuilder();
+builder.Logging.ClearProviders();
+builder.WebHost.UseUrls("http://127.0.0.1:" + args[0]);
+var app = builder.Build();
+var api = app.MapGroup("/rsn/rest");
+
+// The Basic auth user (the action) and password, or null.
+(string Action, string Secret)? Credentials(HttpRequest request)
+{
+    string header = request.Headers.Authorization.ToString();
+    if (!header.StartsWith("Basic ")) return null;
+    string text = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6)));
+    int colon = text.IndexOf(':');
+    return colon < 0 ? null : (text.Substring(0, colon), text.Substring(colon + 1));
+}
+
+User LoggedIn(HttpRequest request)
+{
+    var credentials = Credentials(request);
+    return credentials?.Action == "accesstoken" && tokens.TryGetValue(credentials.Value.Secret, out User user) ? user : null;
+}
+
+// Runs the handler for a logged-in request; 401 otherwise.
+RequestDelegate Authorized(Func<HttpContext, IResult> handler) => context =>
+    (LoggedIn(context.Request) == null ? Results.Unauthorized() : handler(context)).ExecuteAsync(context);
+
+bool IsCabinet(string id) => id == store.Cabinet.Id;
+StoreFolder FindFolder(string id) => store.Folders.FirstOrDefault(f => f.Id == id);
+StoreDocument FindDocument(string id) => store.Documents.FirstOrDefault(d => d.Id == id);
+// The folder an id stands for as a holder of children: null for the cabinet, which holds the
+// top-level folders and documents.
+string Holder(string folderId) => folderId == null || IsCabinet(folderId) ? null : folderId;
+
+object DocumentJson(StoreDocument d) => new
+{
+    id = d.Id, name = d.Name, type = "document", parentId = d.FolderId, status = d.Status,
+    userString1 = d.UserString1, userString2 = d.UserString2,
+    lastUpdateDate = d.LastUpdateDate, retensionDate = d.RetensionDate,
+};
+
+api.MapGet("/service/serverinfo", context =>
+    (Credentials(context.Request)?.Action != "systeminfo" ? Results.Unauthorized()
+        : Results.Json(new { serverName = store.ServerName, ip = "127.0.0.1", authProvider = 0, rsnVersion = store.RsnVersion }))
+    .ExecuteAsync(context));
+
+api.MapPost("/service/auth", context =>
+{
+    var credentials = Credentials(context.Request);
+    IResult result = Results.Unauthorized();
+    if (credentials?.Action == "authenticate")
+    {
+        // account:password:domain; the password is everything between the first and last colon.
+        string rest = credentials.Value.Secret;
+        int first = rest.IndexOf(':'), last = rest.LastIndexOf(':');
+        User user = first < 0 || first == last ? null : store.Users.FirstOrDefault(u =>
+            u.Account == rest.Substring(0, first) && u.Password == rest.Substring(first + 1, last - first - 1)
+            && (u.Domain ?? "") == rest.Substring(last + 1));
+        if (user != null)
+        {
+            string token = Guid.NewGuid().ToString("N");
+            tokens[token] = user;
+            result = Results.Json(new { accessToken = token });
+        }
+    }
+    return result.ExecuteAsync(context);
+});
+
+api.MapPost("/service", Authorized(context => Results.Ok()));
+
+api.MapDelete("/service", Authorized(context =>
+{
+    tokens.TryRemove(Credentials(context.Request).Value.Secret, out _);
+    return Results.Ok();
+}));
+
+api.MapGet("/cabinet", Authorized(context =>
+    Results.Json(new { cabinetList = new[] { new { id = store.Cabinet.Id, name = store.Cabinet.Name, type = "cabinet" } } })));
+
+api.MapPost("/cabinet/{id}", (HttpContext context, string id) => Authorized(_ => IsCabinet(id) ? Results.Ok() : Results.NotFound())(context));
+
+api.MapGet("/user/profile", Authorized(context =>
+{
+    User user = LoggedIn(context.Request);
+    return Results.Json(new { id = user.Id, name = user.Account, domainName = user.Domain, entryType = "user" });
+}));
+
+api.MapGet("/folder/{id}/folderlist", (HttpContext context, string id) => Authorized(_ =>
+    !IsCabinet(id) && FindFolder(id) == null ? Results.NotFound()
+        : Results.Json(new { folderList = store.Folders.Where(f => Holder(f.ParentId) == Holder(id)).Select(f => new { id = f.Id, name = f.Name, type = "folder" }) }))(context));
+
+api.MapGet("/folder/{id}/documentlist", (HttpContext context, string id) => Authorized(_ =>
+    !IsCabinet(id) && FindFolder(id) == null ? Results.NotFound()
+        : Results.Json(new { documentList = store.Documents.Where(d => Holder(d.FolderId) == Holder(id)).Select(d => new { id = d.Id, name = d.Name, status = d.Status, type = "document" }) }))(context));
+
+api.MapGet("/folder/{id}", (HttpContext context, string id) => Authorized(_ =>
+{
+    StoreFolder folder = FindFolder(id);
+    if (folder == null) return Results.NotFound();
+    var pathIds = new List<string>();
+    for (StoreFolder parent = FindFolder(folder.ParentId); parent != null; parent = FindFolder(parent.ParentId))
+    {
+        pathIds.Insert(0, parent.Id);
+    }
+    return Results.Json(new { id = folder.Id, name = folder.Name, type = "folder", pathIds });
+})(context));
+
+api.MapGet("/document/{id}", (HttpContext context, string id) => Authorized(_ =>
+    FindDocument(id) is StoreDocument d ? Results.Json(DocumentJson(d)) : Results.NotFound())(context));
+
+api.MapGet("/section", (HttpContext context, string id) => Authorized(_ =>
+    FindDocument(id) is StoreDocument d
+        ? Results.Json(new { sectionList = d.Sections.Select((s, i) => new { id = d.Id, name = s.Name, sectionNo = i + 1, enablePDF = s.Pdf != null }) })
+        : Results.NotFound())(context));
+
+app.Start();
+Console.WriteLine("listening on 127.0.0.1:" + args[0]);
+app.WaitForShutdown();
+
+class Store
+{
+    public string ServerName { get; set; }
+    public string RsnVersion { get; set; }
+    public List<User> Users { get; set; }
+    public StoreCabinet Cabinet { get; set; }
+    public List<StoreFolder> Folders { get; set; }
+    public List<StoreDocument> Documents { get; set; }
+}
+
+class User
+{
+    public string Id { get; set; }
+    public string Account { get; set; }
+    public string Password { get; set; }
+    public string Domain { get; set; }
+}
+
+class StoreCabinet
+{
+    public string Id { get; set; }
+    public string Name { get; set; }
+}
+
+/// <summary>A folder; ParentId is null for a folder right under the cabinet.</summary>
+class StoreFolder
+{
+    public string Id { get; set; }
+    public string Name { get; set; }
+    public string ParentId { get; set; }
+}
+
+/// <summary>A document; FolderId is null for a document right under the cabinet.</summary>
+class StoreDocument
+{
+    public string Id { get; set; }
+    public string Name { get; set; }
+    public string FolderId { get; set; }
+    public int Status { get; set; }
+    public string UserString1 { get; set; }
+    public string UserString2 { get; set; }
+    public string LastUpdateDate { get; set; }
+    public string RetensionDate { get; set; }
+    public List<StoreSection> Sections { get; set; } = new List<StoreSection>();
+}
+
+/// <summary>A section: Pdf names its PDF file beside the store (null: none), Text its full text.</summary>
+class StoreSection
+{
+    public string Name { get; set; }
+    public string Pdf { get; set; }
+    public string Text { get; set; }
+}
