@@ -42,6 +42,10 @@ namespace RidocDataToTallatro.Tests
             int documentPort = FreePort();
             string store = Path.Combine(WorkDirectory, "store.json");
             File.WriteAllText(store, JsonConvert.SerializeObject(Store()));
+            foreach (string pdf in new[] { "d11.pdf", "d13-1.pdf", "d13-2.pdf", "d0.pdf" })
+            {
+                File.WriteAllText(Path.Combine(WorkDirectory, pdf), "%PDF-1.4 " + pdf);
+            }
             Start(Path.Combine(Root, "stubs", "DocumentServer", "bin", configuration, "net10.0", "DocumentServer.dll"),
                 documentPort + " \"" + store + "\"");
             DocumentServerUrl = "http://127.0.0.1:" + documentPort + "/";
@@ -49,7 +53,8 @@ namespace RidocDataToTallatro.Tests
 
         /// <summary>
         /// The cabinet CAB: document D0 and folders F1 (F11 with D11 and D12 that has no PDF, then
-        /// D13) and F2 with 101 subfolders B001..B101, so that a walk writes more than 100 rows.
+        /// D13 with two PDF sections around one without) and F2 with 101 subfolders B001..B101, so
+        /// that a walk writes more than 100 rows.
         /// </summary>
         private static object Store()
         {
@@ -72,12 +77,19 @@ namespace RidocDataToTallatro.Tests
                 folders,
                 documents = new[]
                 {
-                    Document("D11", "O'Neil memo", "F11", 1, "2024/1/31", "XY1-2", new { name = "memo", pdf = "d11.pdf" }),
-                    Document("D12", "Draft", "F11", 2, "20240101", "DRAFT0000001", new { name = "draft", pdf = (string)null }),
-                    Document("D13", "Plan", "F1", 2, "20231231", "ABC1234567", new { name = "plan", pdf = "d13.pdf" }),
-                    Document("D0", "Notice", null, 2, "２０２４０１３１", "ＡＢＣＤ１２３－４５６", new { name = "notice", pdf = "d0.pdf" }),
+                    Document("D11", "O'Neil memo", "F11", 1, "2024/1/31", "XY1-2", Section("memo", "d11.pdf", "beta alpha")),
+                    Document("D12", "Draft", "F11", 2, "20240101", "DRAFT0000001", Section("draft", null, "alpha beta")),
+                    Document("D13", "Plan", "F1", 2, "20231231", "ABC1234567",
+                        Section("plan", "d13-1.pdf", "alpha"), Section("appendix", null, "appendix"), Section("chart", "d13-2.pdf", "chart")),
+                    Document("D0", "Notice", null, 2, "２０２４０１３１", "ＡＢＣＤ１２３－４５６", Section("notice", "d0.pdf", "alpha beta gamma")),
                 },
             };
+        }
+
+        /// <summary>A section; its PDF, when it has one, is written beside the store.</summary>
+        private static object Section(string name, string pdf, string text)
+        {
+            return new { name, pdf, text };
         }
 
         private static object Document(string id, string name, string folderId, int status, string sendDate, string number, params object[] sections)

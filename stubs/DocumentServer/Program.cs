@@ -15,6 +15,7 @@ using System.Text.Json;
 string storePath = Path.GetFullPath(args[1]);
 var store = JsonSerializer.Deserialize<Store>(File.ReadAllText(storePath), new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
 var tokens = new ConcurrentDictionary<string, User>();
+var searches = new ConcurrentDictionary<string, List<StoreDocument>>();
 
 var builder = WebApplication.CreateBuilder();
 builder.Logging.ClearProviders();
@@ -130,9 +131,60 @@ api.MapGet("/section", (HttpContext context, string id) => Authorized(_ =>
         ? Results.Json(new { sectionList = d.Sections.Select((s, i) => new { id = d.Id, name = s.Name, sectionNo = i + 1, enablePDF = s.Pdf != null }) })
         : Results.NotFound())(context));
 
+api.MapGet("/section/{sectionNo}/filedownload", (HttpContext context, int sectionNo, string id) => Authorized(_ =>
+    FindDocument(id)?.Sections.ElementAtOrDefault(sectionNo - 1)?.Pdf is string pdf
+        ? Results.Bytes(File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(storePath), pdf)), "application/pdf")
+        : Results.NotFound())(context));
+
+// Full-text search: the documents within the range (its subfolders too when asked) whose name,
+// userString fields or, with fts, section text hold every keyword; kept under a new token.
+api.MapPost("/search", (HttpContext context, SearchCondition condition) => Authorized(_ =>
+{
+    if (condition.Range.Type != "cabinet" && FindFolder(condition.Range.Id) == null) return Results.NotFound();
+    string range = condition.Range.Type == "cabinet" ? null : condition.Range.Id;
+    bool InRange(string folderId)
+    {
+        for (string id = folderId; ; id = FindFolder(id).ParentId)
+        {
+            if (id == range) return true;
+            if (id == null || !condition.SearchSubFolder) return false;
+        }
+    }
+    bool Matches(StoreDocument d, string keyword) =>
+        new[] { d.Name, d.UserString1, d.UserString2 }.Concat(condition.Fts ? d.Sections.Select(s => s.Text) : Enumerable.Empty<string>())
+            .Any(text => text != null && text.Contains(keyword));
+    List<StoreDocument> hits = condition.SearchDocument
+        ? store.Documents.Where(d => InRange(d.FolderId) && (condition.Keywords ?? new List<string>()).All(k => Matches(d, k))).ToList()
+        : new List<StoreDocument>();
+    string token = Guid.NewGuid().ToString("N");
+    searches[token] = hits;
+    return Results.Json(new { searchToken = token, documentCounts = hits.Count, folderCounts = 0 });
+})(context));
+
+api.MapGet("/search/{token}/documentlist", (HttpContext context, string token, int nextIndex, int counts) => Authorized(_ =>
+    searches.TryGetValue(token, out List<StoreDocument> hits)
+        ? Results.Json(new { documentList = hits.Skip(nextIndex).Take(counts).Select(d => new { id = d.Id, name = d.Name, type = "document" }) })
+        : Results.NotFound())(context));
+
 app.Start();
 Console.WriteLine("listening on 127.0.0.1:" + args[0]);
 app.WaitForShutdown();
+
+/// <summary>The members of the SDK's search condition that the search reads.</summary>
+class SearchCondition
+{
+    public List<string> Keywords { get; set; }
+    public SearchRange Range { get; set; }
+    public bool SearchDocument { get; set; }
+    public bool SearchSubFolder { get; set; }
+    public bool Fts { get; set; }
+}
+
+class SearchRange
+{
+    public string Id { get; set; }
+    public string Type { get; set; }
+}
 
 class Store
 {
