@@ -39,9 +39,9 @@ User LoggedIn(HttpRequest request)
     return credentials?.Action == "accesstoken" && tokens.TryGetValue(credentials.Value.Secret, out User user) ? user : null;
 }
 
-// Runs the handler for a logged-in request; 401 otherwise.
-RequestDelegate Authorized(Func<HttpContext, IResult> handler) => context =>
-    (LoggedIn(context.Request) == null ? Results.Unauthorized() : handler(context)).ExecuteAsync(context);
+// Everything but the server info and the login needs a logged-in token; 401 otherwise.
+var secured = api.MapGroup("").AddEndpointFilter(async (context, next) =>
+    LoggedIn(context.HttpContext.Request) == null ? Results.Unauthorized() : await next(context));
 
 bool IsCabinet(string id) => id == store.Cabinet.Id;
 StoreFolder FindFolder(string id) => store.Folders.FirstOrDefault(f => f.Id == id);
@@ -50,22 +50,13 @@ StoreDocument FindDocument(string id) => store.Documents.FirstOrDefault(d => d.I
 // top-level folders and documents.
 string Holder(string folderId) => folderId == null || IsCabinet(folderId) ? null : folderId;
 
-object DocumentJson(StoreDocument d) => new
-{
-    id = d.Id, name = d.Name, type = "document", parentId = d.FolderId, status = d.Status,
-    userString1 = d.UserString1, userString2 = d.UserString2,
-    lastUpdateDate = d.LastUpdateDate, retensionDate = d.RetensionDate,
-};
+api.MapGet("/service/serverinfo", (HttpRequest request) =>
+    Credentials(request)?.Action != "systeminfo" ? Results.Unauthorized()
+        : Results.Json(new { serverName = store.ServerName, ip = "127.0.0.1", authProvider = 0, rsnVersion = store.RsnVersion }));
 
-api.MapGet("/service/serverinfo", context =>
-    (Credentials(context.Request)?.Action != "systeminfo" ? Results.Unauthorized()
-        : Results.Json(new { serverName = store.ServerName, ip = "127.0.0.1", authProvider = 0, rsnVersion = store.RsnVersion }))
-    .ExecuteAsync(context));
-
-api.MapPost("/service/auth", context =>
+api.MapPost("/service/auth", (HttpRequest request) =>
 {
-    var credentials = Credentials(context.Request);
-    IResult result = Results.Unauthorized();
+    var credentials = Credentials(request);
     if (credentials?.Action == "authenticate")
     {
         // account:password:domain; the password is everything between the first and last colon.
@@ -78,40 +69,40 @@ api.MapPost("/service/auth", context =>
         {
             string token = Guid.NewGuid().ToString("N");
             tokens[token] = user;
-            result = Results.Json(new { accessToken = token });
+            return Results.Json(new { accessToken = token });
         }
     }
-    return result.ExecuteAsync(context);
+    return Results.Unauthorized();
 });
 
-api.MapPost("/service", Authorized(context => Results.Ok()));
+secured.MapPost("/service", () => Results.Ok());
 
-api.MapDelete("/service", Authorized(context =>
+secured.MapDelete("/service", (HttpRequest request) =>
 {
-    tokens.TryRemove(Credentials(context.Request).Value.Secret, out _);
+    tokens.TryRemove(Credentials(request).Value.Secret, out _);
     return Results.Ok();
-}));
+});
 
-api.MapGet("/cabinet", Authorized(context =>
-    Results.Json(new { cabinetList = new[] { new { id = store.Cabinet.Id, name = store.Cabinet.Name, type = "cabinet" } } })));
+secured.MapGet("/cabinet", () =>
+    Results.Json(new { cabinetList = new[] { new { id = store.Cabinet.Id, name = store.Cabinet.Name, type = "cabinet" } } }));
 
-api.MapPost("/cabinet/{id}", (HttpContext context, string id) => Authorized(_ => IsCabinet(id) ? Results.Ok() : Results.NotFound())(context));
+secured.MapPost("/cabinet/{id}", (string id) => IsCabinet(id) ? Results.Ok() : Results.NotFound());
 
-api.MapGet("/user/profile", Authorized(context =>
+secured.MapGet("/user/profile", (HttpRequest request) =>
 {
-    User user = LoggedIn(context.Request);
+    User user = LoggedIn(request);
     return Results.Json(new { id = user.Id, name = user.Account, domainName = user.Domain, entryType = "user" });
-}));
+});
 
-api.MapGet("/folder/{id}/folderlist", (HttpContext context, string id) => Authorized(_ =>
+secured.MapGet("/folder/{id}/folderlist", (string id) =>
     !IsCabinet(id) && FindFolder(id) == null ? Results.NotFound()
-        : Results.Json(new { folderList = store.Folders.Where(f => Holder(f.ParentId) == Holder(id)).Select(f => new { id = f.Id, name = f.Name, type = "folder" }) }))(context));
+        : Results.Json(new { folderList = store.Folders.Where(f => Holder(f.ParentId) == Holder(id)).Select(f => new { id = f.Id, name = f.Name, type = "folder" }) }));
 
-api.MapGet("/folder/{id}/documentlist", (HttpContext context, string id) => Authorized(_ =>
+secured.MapGet("/folder/{id}/documentlist", (string id) =>
     !IsCabinet(id) && FindFolder(id) == null ? Results.NotFound()
-        : Results.Json(new { documentList = store.Documents.Where(d => Holder(d.FolderId) == Holder(id)).Select(d => new { id = d.Id, name = d.Name, status = d.Status, type = "document" }) }))(context));
+        : Results.Json(new { documentList = store.Documents.Where(d => Holder(d.FolderId) == Holder(id)).Select(d => new { id = d.Id, name = d.Name, status = d.Status, type = "document" }) }));
 
-api.MapGet("/folder/{id}", (HttpContext context, string id) => Authorized(_ =>
+secured.MapGet("/folder/{id}", (string id) =>
 {
     StoreFolder folder = FindFolder(id);
     if (folder == null) return Results.NotFound();
@@ -121,24 +112,29 @@ api.MapGet("/folder/{id}", (HttpContext context, string id) => Authorized(_ =>
         pathIds.Insert(0, parent.Id);
     }
     return Results.Json(new { id = folder.Id, name = folder.Name, type = "folder", pathIds });
-})(context));
+});
 
-api.MapGet("/document/{id}", (HttpContext context, string id) => Authorized(_ =>
-    FindDocument(id) is StoreDocument d ? Results.Json(DocumentJson(d)) : Results.NotFound())(context));
+secured.MapGet("/document/{id}", (string id) =>
+    FindDocument(id) is StoreDocument d ? Results.Json(new
+    {
+        id = d.Id, name = d.Name, type = "document", parentId = d.FolderId, status = d.Status,
+        userString1 = d.UserString1, userString2 = d.UserString2,
+        lastUpdateDate = d.LastUpdateDate, retensionDate = d.RetensionDate,
+    }) : Results.NotFound());
 
-api.MapGet("/section", (HttpContext context, string id) => Authorized(_ =>
+secured.MapGet("/section", (string id) =>
     FindDocument(id) is StoreDocument d
         ? Results.Json(new { sectionList = d.Sections.Select((s, i) => new { id = d.Id, name = s.Name, sectionNo = i + 1, enablePDF = s.Pdf != null }) })
-        : Results.NotFound())(context));
+        : Results.NotFound());
 
-api.MapGet("/section/{sectionNo}/filedownload", (HttpContext context, int sectionNo, string id) => Authorized(_ =>
+secured.MapGet("/section/{sectionNo}/filedownload", (int sectionNo, string id) =>
     FindDocument(id)?.Sections.ElementAtOrDefault(sectionNo - 1)?.Pdf is string pdf
         ? Results.Bytes(File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(storePath), pdf)), "application/pdf")
-        : Results.NotFound())(context));
+        : Results.NotFound());
 
 // Full-text search: the documents within the range (its subfolders too when asked) whose name,
 // userString fields or, with fts, section text hold every keyword; kept under a new token.
-api.MapPost("/search", (HttpContext context, SearchCondition condition) => Authorized(_ =>
+secured.MapPost("/search", (SearchCondition condition) =>
 {
     if (condition.Range.Type != "cabinet" && FindFolder(condition.Range.Id) == null) return Results.NotFound();
     string range = condition.Range.Type == "cabinet" ? null : condition.Range.Id;
@@ -159,12 +155,12 @@ api.MapPost("/search", (HttpContext context, SearchCondition condition) => Autho
     string token = Guid.NewGuid().ToString("N");
     searches[token] = hits;
     return Results.Json(new { searchToken = token, documentCounts = hits.Count, folderCounts = 0 });
-})(context));
+});
 
-api.MapGet("/search/{token}/documentlist", (HttpContext context, string token, int nextIndex, int counts) => Authorized(_ =>
+secured.MapGet("/search/{token}/documentlist", (string token, int nextIndex, int counts) =>
     searches.TryGetValue(token, out List<StoreDocument> hits)
         ? Results.Json(new { documentList = hits.Skip(nextIndex).Take(counts).Select(d => new { id = d.Id, name = d.Name, type = "document" }) })
-        : Results.NotFound())(context));
+        : Results.NotFound());
 
 app.Start();
 Console.WriteLine("listening on 127.0.0.1:" + args[0]);

@@ -38,8 +38,8 @@ while (true)
 /// <summary>One client connection: reads TDS messages and answers them.</summary>
 class TdsSession
 {
-    const byte SqlBatch = 1, Attention = 6, TabularResult = 4, Login7 = 16, TransactionManager = 14, PreLogin = 18;
-    const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttention = 0x20;
+    const byte SqlBatch = 1, TabularResult = 4, Login7 = 16, TransactionManager = 14, PreLogin = 18;
+    const ushort DoneError = 0x02, DoneCount = 0x10;
 
     readonly TcpClient client;
     readonly NetworkStream stream;
@@ -67,7 +67,6 @@ class TdsSession
                     case Login7: Send(LoginReply(payload)); break;
                     case SqlBatch: Send(Batch(Encoding.Unicode.GetString(payload, HeadersLength(payload), payload.Length - HeadersLength(payload)))); break;
                     case TransactionManager: Send(TransactionRequest(payload)); break;
-                    case Attention: Send(Done(DoneAttention, 0)); break;
                     default: throw new InvalidDataException("unsupported TDS packet type " + type);
                 }
             }
@@ -206,7 +205,10 @@ class TdsSession
         return tokens.ToArray();
     }
 
-    /// <summary>Runs a batch on SQLite: rows as COLMETADATA/ROW/DONE, a failure as ERROR and DONE.</summary>
+    /// <summary>
+    /// Runs a batch on SQLite: the rows of its SELECT as COLMETADATA/ROW/DONE, else DONE with the
+    /// row count, and a failure as ERROR and DONE.
+    /// </summary>
     byte[] Batch(string sql)
     {
         var tokens = new TokenWriter();
@@ -215,13 +217,11 @@ class TdsSession
             using var command = db.CreateCommand();
             command.Transaction = transaction;
             command.CommandText = sql;
-            int resultSets = 0;
-            long rowCount = 0;
+            long rowCount;
             using (var reader = command.ExecuteReader())
             {
-                do
+                if (reader.FieldCount > 0)
                 {
-                    if (reader.FieldCount == 0) continue;
                     var rows = new List<object[]>();
                     while (reader.Read())
                     {
@@ -229,11 +229,13 @@ class TdsSession
                         reader.GetValues(row);
                         rows.Add(row);
                     }
-                    if (resultSets++ > 0) tokens.Bytes(Done(DoneMore | DoneCount, rowCount));
                     tokens.Rows(reader, rows);
                     rowCount = rows.Count;
-                } while (reader.NextResult());
-                if (resultSets == 0) rowCount = Math.Max(reader.RecordsAffected, 0);
+                }
+                else
+                {
+                    rowCount = Math.Max(reader.RecordsAffected, 0);
+                }
             }
             tokens.Bytes(Done(DoneCount, rowCount));
         }
