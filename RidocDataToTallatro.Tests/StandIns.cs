@@ -16,7 +16,6 @@ namespace RidocDataToTallatro.Tests
     /// </summary>
     public sealed class StandIns : IDisposable
     {
-        public readonly string Root;
         public readonly string WorkDirectory;
         public readonly string SqlServer;
         public readonly string DocumentServerUrl;
@@ -26,17 +25,17 @@ namespace RidocDataToTallatro.Tests
         {
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
             string configuration = Path.GetFileName(Path.GetDirectoryName(baseDirectory));
-            Root = baseDirectory;
-            while (!File.Exists(Path.Combine(Root, "RidocDataToTallatro.slnx")))
+            string root = baseDirectory;
+            while (!File.Exists(Path.Combine(root, "RidocDataToTallatro.slnx")))
             {
-                Root = Path.GetDirectoryName(Root);
+                root = Path.GetDirectoryName(root);
             }
             WorkDirectory = Path.Combine(Path.GetTempPath(), "ridoc-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(WorkDirectory);
 
             int sqlPort = FreePort();
-            Start(Path.Combine(Root, "stubs", "SqlServer", "bin", configuration, "net10.0", "SqlServer.dll"),
-                sqlPort + " \"" + Path.Combine(WorkDirectory, "ridoc.db") + "\" \"" + Path.Combine(Root, "001_RidocDataToTallatro", "sql", "schema.sql") + "\"");
+            Start(Path.Combine(root, "stubs", "SqlServer", "bin", configuration, "net10.0", "SqlServer.dll"),
+                sqlPort + " \"" + Path.Combine(WorkDirectory, "ridoc.db") + "\" \"" + Path.Combine(root, "001_RidocDataToTallatro", "sql", "schema.sql") + "\"");
             SqlServer = "127.0.0.1," + sqlPort;
 
             int documentPort = FreePort();
@@ -46,7 +45,7 @@ namespace RidocDataToTallatro.Tests
             {
                 File.WriteAllText(Path.Combine(WorkDirectory, pdf), "%PDF-1.4 " + pdf);
             }
-            Start(Path.Combine(Root, "stubs", "DocumentServer", "bin", configuration, "net10.0", "DocumentServer.dll"),
+            Start(Path.Combine(root, "stubs", "DocumentServer", "bin", configuration, "net10.0", "DocumentServer.dll"),
                 documentPort + " \"" + store + "\"");
             DocumentServerUrl = "http://127.0.0.1:" + documentPort + "/";
         }
