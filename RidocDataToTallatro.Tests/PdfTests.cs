@@ -20,7 +20,7 @@ namespace RidocDataToTallatro.Tests
 
         private string[][] Files(string session)
         {
-            return standIns.Sql("SELECT RidocID, ファイル番号, ファイル名, ファイルフルパス FROM W_DOC_RIDOC_FILE WHERE セッションID = '" + session + "' ORDER BY ファイル番号").ToArray();
+            return standIns.Sql("SELECT RidocID, ファイル番号, ファイル名, ファイルフルパス FROM W_DOC_RIDOC_FILE WHERE セッションID = @p0 ORDER BY ファイル番号", session).ToArray();
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace RidocDataToTallatro.Tests
 
         private string[] Hits(string session)
         {
-            return standIns.Sql("SELECT RidocID FROM W_DOC_RIDOC_ALL_SEARCH WHERE セッションID = '" + session + "'")
+            return standIns.Sql("SELECT RidocID FROM W_DOC_RIDOC_ALL_SEARCH WHERE セッションID = @p0", session)
                 .Select(r => r[0]).OrderBy(id => id).ToArray();
         }
 

@@ -111,8 +111,11 @@ namespace RidocDataToTallatro.Tests
                 Path.Combine(WorkDirectory, "log"), session, words, user, password });
         }
 
-        /// <summary>Runs SQL through the stand-in and returns the rows of its result, as text.</summary>
-        public List<string[]> Sql(string sql)
+        /// <summary>
+        /// Runs SQL through the stand-in, with the values as parameters @p0, @p1, ... in their order,
+        /// and returns the rows of its result, as text.
+        /// </summary>
+        public List<string[]> Sql(string sql, params string[] values)
         {
             var rows = new List<string[]>();
             using (var connection = new SqlConnection("Data Source=" + SqlServer + ";User ID=sa;Password=sa;Initial Catalog=ridoc"))
@@ -121,6 +124,7 @@ namespace RidocDataToTallatro.Tests
                 using (SqlCommand command = connection.CreateCommand())
                 {
                     command.CommandText = sql;
+                    for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
                         while (reader.Read())
@@ -144,7 +148,7 @@ namespace RidocDataToTallatro.Tests
         /// <summary>Leaves exactly this row in M_DOC_RIDOC_CTL.</summary>
         public void SetControlRow(string url, string user, string password, string domain)
         {
-            Sql("DELETE FROM M_DOC_RIDOC_CTL; INSERT INTO M_DOC_RIDOC_CTL VALUES ('" + url + "', '" + user + "', '" + password + "', '" + domain + "')");
+            Sql("DELETE FROM M_DOC_RIDOC_CTL; INSERT INTO M_DOC_RIDOC_CTL VALUES (@p0, @p1, @p2, @p3)", url, user, password, domain);
         }
 
         private void Start(string dll, string arguments)

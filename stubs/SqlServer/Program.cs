@@ -1,6 +1,7 @@
 // SQL Server stand-in (a stub, not SQL Server): it speaks as much TDS 7.4 as the framework's
-// System.Data.SqlClient sends, on 127.0.0.1, and hands every SQL batch to SQLite in one database
-// file, so the program's own SqlConnection code runs here and the tables can be read after a run.
+// System.Data.SqlClient sends, on 127.0.0.1, and hands every SQL batch, and every sp_executesql
+// request with its nvarchar parameters bound by name, to SQLite in one database file, so the
+// program's own SqlConnection code runs here and the tables can be read after a run.
 //
 //   SqlServer <port> <database file> [SQL file ...]
 //
@@ -38,7 +39,7 @@ while (true)
 /// <summary>One client connection: reads TDS messages and answers them.</summary>
 class TdsSession
 {
-    const byte SqlBatch = 1, TabularResult = 4, Login7 = 16, TransactionManager = 14, PreLogin = 18;
+    const byte SqlBatch = 1, Rpc = 3, TabularResult = 4, Login7 = 16, TransactionManager = 14, PreLogin = 18;
     const ushort DoneError = 0x02, DoneCount = 0x10;
 
     readonly TcpClient client;
@@ -66,6 +67,7 @@ class TdsSession
                     case PreLogin: Send(PreLoginReply()); break;
                     case Login7: Send(LoginReply(payload)); break;
                     case SqlBatch: Send(Batch(Encoding.Unicode.GetString(payload, HeadersLength(payload), payload.Length - HeadersLength(payload)))); break;
+                    case Rpc: Send(ExecuteSql(payload)); break;
                     case TransactionManager: Send(TransactionRequest(payload)); break;
                     default: throw new InvalidDataException("unsupported TDS packet type " + type);
                 }
@@ -162,6 +164,9 @@ class TdsSession
 
         var tokens = new TokenWriter();
         tokens.EnvChange(1, BVarChar(database), BVarChar("master"));
+        // The default collation, the one the nvarchar columns carry: the client writes it into each
+        // nvarchar parameter.
+        tokens.EnvChange(7, BVarByte(new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 }), new byte[] { 0 });
         byte[] name = BVarChar("SqlServer stand-in");
         tokens.Byte(0xAD);
         tokens.UShort(1 + 4 + name.Length + 4);
@@ -206,10 +211,39 @@ class TdsSession
     }
 
     /// <summary>
-    /// Runs a batch on SQLite: the rows of its SELECT as COLMETADATA/ROW/DONE, else DONE with the
-    /// row count, and a failure as ERROR and DONE.
+    /// An RPC request for sp_executesql (procedure id 10): its first parameter is the statement, its
+    /// second the declaration, the rest nvarchar values that SQLite binds by their @names.
     /// </summary>
-    byte[] Batch(string sql)
+    byte[] ExecuteSql(byte[] payload)
+    {
+        int at = HeadersLength(payload);
+        if (BitConverter.ToUInt16(payload, at) != 0xFFFF || BitConverter.ToUInt16(payload, at + 2) != 10)
+        {
+            throw new InvalidDataException("unsupported RPC request: only sp_executesql");
+        }
+        at += 6; // procedure id, option flags
+        var parameters = new List<(string Name, string Value)>();
+        while (at < payload.Length)
+        {
+            string name = Encoding.Unicode.GetString(payload, at + 1, payload[at] * 2);
+            at += 1 + payload[at] * 2 + 1; // name, status flags
+            if (payload[at] != 0xE7 || BitConverter.ToUInt16(payload, at + 1) == 0xFFFF)
+            {
+                throw new InvalidDataException("unsupported parameter type " + payload[at] + " for " + name);
+            }
+            at += 1 + 2 + 5; // type, maximum length, collation
+            int length = BitConverter.ToUInt16(payload, at);
+            parameters.Add((name, Encoding.Unicode.GetString(payload, at + 2, length)));
+            at += 2 + length;
+        }
+        return Batch(parameters[0].Value, parameters.Skip(2), 0xFE);
+    }
+
+    /// <summary>
+    /// Runs a batch on SQLite: the rows of its SELECT as COLMETADATA/ROW/DONE, else DONE with the
+    /// row count, and a failure as ERROR and DONE; the DONE is a DONEPROC where it answers an RPC.
+    /// </summary>
+    byte[] Batch(string sql, IEnumerable<(string Name, string Value)> parameters = null, byte doneToken = 0xFD)
     {
         var tokens = new TokenWriter();
         try
@@ -217,6 +251,10 @@ class TdsSession
             using var command = db.CreateCommand();
             command.Transaction = transaction;
             command.CommandText = sql;
+            foreach (var (name, value) in parameters ?? [])
+            {
+                command.Parameters.AddWithValue(name, value);
+            }
             long rowCount;
             using (var reader = command.ExecuteReader())
             {
@@ -237,20 +275,20 @@ class TdsSession
                     rowCount = Math.Max(reader.RecordsAffected, 0);
                 }
             }
-            tokens.Bytes(Done(DoneCount, rowCount));
+            tokens.Bytes(Done(DoneCount, rowCount, doneToken));
         }
         catch (SqliteException ex)
         {
             tokens.Error(ex.Message);
-            tokens.Bytes(Done(DoneError, 0));
+            tokens.Bytes(Done(DoneError, 0, doneToken));
         }
         return tokens.ToArray();
     }
 
-    static byte[] Done(ushort status, long rowCount)
+    static byte[] Done(ushort status, long rowCount, byte token = 0xFD)
     {
         var done = new TokenWriter();
-        done.Byte(0xFD);
+        done.Byte(token);
         done.UShort(status);
         done.UShort(0);
         done.Bytes(BitConverter.GetBytes(rowCount));
