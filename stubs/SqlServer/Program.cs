@@ -164,9 +164,8 @@ class TdsSession
 
         var tokens = new TokenWriter();
         tokens.EnvChange(1, BVarChar(database), BVarChar("master"));
-        // The default collation, the one the nvarchar columns carry: the client writes it into each
-        // nvarchar parameter.
-        tokens.EnvChange(7, BVarByte(new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 }), new byte[] { 0 });
+        // The default collation: the client writes it into each nvarchar parameter.
+        tokens.EnvChange(7, BVarByte(TokenWriter.Collation), new byte[] { 0 });
         byte[] name = BVarChar("SqlServer stand-in");
         tokens.Byte(0xAD);
         tokens.UShort(1 + 4 + name.Length + 4);
@@ -303,6 +302,9 @@ class TdsSession
 /// <summary>Builds a reply's tokens, little-endian.</summary>
 class TokenWriter
 {
+    /// <summary>The collation of every nvarchar column, and the session's default.</summary>
+    public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+
     readonly MemoryStream buffer = new MemoryStream();
 
     public void Byte(byte value) => buffer.WriteByte(value);
@@ -346,7 +348,7 @@ class TokenWriter
             isBigint[i] = rows.Select(r => r[i]).FirstOrDefault(v => v is not DBNull) is long;
             Bytes(new byte[] { 0, 0, 0, 0, 1, 0 }); // user type, flags: nullable
             if (isBigint[i]) Bytes(new byte[] { 0x26, 8 });
-            else Bytes(new byte[] { 0xE7, 0x40, 0x1F, 0x09, 0x04, 0xD0, 0x00, 0x34 }); // nvarchar(4000), collation
+            else { Bytes(new byte[] { 0xE7, 0x40, 0x1F }); Bytes(Collation); } // nvarchar(4000), collation
             string name = reader.GetName(i);
             Byte((byte)name.Length);
             Bytes(Encoding.Unicode.GetBytes(name));
