@@ -47,6 +47,20 @@ namespace RidocDataToTallatro.Tests
         }
 
         [Fact]
+        public void ASecondDocumentOnTheSameInstanceListsOnlyItsOwnSections()
+        {
+            var access = new AccessToRidoc();
+            foreach (string[] run in new[] { new[] { "D13", "S6" }, new[] { "D0", "S7" } })
+            {
+                Assert.Equal(0, access.GetPDFFile(standIns.DocumentServerUrl, "batch", "secret", "", "", standIns.SqlServer,
+                    "sa", "sa", "ridoc", run[0], Path.Combine(standIns.WorkDirectory, "log"), run[1], false));
+            }
+            access.Dispose();
+
+            Assert.Equal(new[] { "D0 1 notice" }, Files("S7").Select(f => f[0] + " " + f[1] + " " + f[2].Split('_')[0]));
+        }
+
+        [Fact]
         public void AnUnknownDocumentGives4AndNoSaveFolderGives3()
         {
             Assert.Equal(4, standIns.Main("1", "NONE", saveDirectory: saveDirectory, session: "S5"));

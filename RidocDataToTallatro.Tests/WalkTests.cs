@@ -77,14 +77,18 @@ namespace RidocDataToTallatro.Tests
         [Fact]
         public void AWalkUnderAFolderKeepsEachRowsRules()
         {
-            // F1 stands at level 1 as node 2: its children hang under node 2, numbered from 1.
+            // F1 stands at level 1 as node 2: its children are replaced under node 2, numbered
+            // after the table's 108 rows, and the rest of the tree stays.
+            Assert.Equal(0, standIns.Main("0"));
             Assert.Equal(0, standIns.Main("0", "F1", "1", "2"));
 
             Dictionary<string, string[]> rows = Table();
-            Assert.Equal(new[] { "D11", "D13", "F11" }, rows.Keys.OrderBy(k => k));
-            Assert.Equal("2 1 2 1 F1", Place(Row(rows, "F11")));
-            Assert.Equal("3 2 1 0 F11", Place(Row(rows, "D11")));
-            Assert.Equal("2 3 2 0 F1", Place(Row(rows, "D13")));
+            Assert.Equal(108, rows.Count);
+            Assert.Equal("1 2 1 1 Cabinet", Place(Row(rows, "F1")));
+            Assert.Equal("2 109 2 1 F1", Place(Row(rows, "F11")));
+            Assert.Equal("3 110 109 0 F11", Place(Row(rows, "D11")));
+            Assert.Equal("2 111 2 0 F1", Place(Row(rows, "D13")));
+            Assert.Equal("2 107 6 1 F2", Place(Row(rows, "B101")));
 
             // Quotes in names are kept; a status other than complete is 0.
             Assert.Equal("Work's rules", Row(rows, "F11")["文書記号番号"]);
@@ -99,13 +103,13 @@ namespace RidocDataToTallatro.Tests
         }
 
         [Fact]
-        public void AWrongPasswordGives4AndLeavesTheTable()
+        public void AWrongPasswordGives2AndLeavesTheTable()
         {
             Assert.Equal(0, standIns.Main("3", "F1", "1", "2"));
 
-            Assert.Equal(4, standIns.Main("0", password: "wrong"));
+            Assert.Equal(2, standIns.Main("0", password: "wrong"));
             standIns.SetControlRow(standIns.DocumentServerUrl, "batch", "wrong", "");
-            Assert.Equal(4, standIns.Main("0"));
+            Assert.Equal(2, standIns.Main("0"));
             Assert.Equal(0, standIns.Main("0", password: "secret"));
             Assert.Equal(108, Table().Count);
         }
@@ -113,6 +117,7 @@ namespace RidocDataToTallatro.Tests
         [Fact]
         public void AFailedInsertRollsBackTheWholeRebuild()
         {
+            standIns.Sql("DELETE FROM T_DOC_RIDOC_RENKEI");
             Assert.Equal(0, standIns.Main("3", "F1", "1", "2"));
             standIns.Sql("CREATE TRIGGER refuse BEFORE INSERT ON T_DOC_RIDOC_RENKEI WHEN NEW.ノード番号 > 50 BEGIN SELECT RAISE(ABORT, 'refused'); END");
             try

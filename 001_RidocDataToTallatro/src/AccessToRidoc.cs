@@ -226,10 +226,11 @@ namespace RidocDataToTallatro
         // ドキュメント登録
         public int GetDocAndUpdateSQLServer(string serverUrl, string userName, string passWord, string domainName, string saveDirectory, string sqlServer, string sqlUser, string sqlPassword, string sqlDatabaseName, string ridocID, int nodeLevel, long nodeNo, string logDirectory, Boolean onlyFolder)
         {
-            // Rebuilds all of T_DOC_RIDOC_RENKEI from the folder tree. With an empty ridocID the
-            // walk starts at the cabinet; otherwise it starts under that folder, and nodeLevel and
-            // nodeNo give the position of that folder's own row. With onlyFolder true, documents
-            // are left out.
+            // Rebuilds T_DOC_RIDOC_RENKEI from the folder tree. With an empty ridocID the walk
+            // starts at the cabinet and replaces the whole table; otherwise it starts under that
+            // folder, nodeLevel and nodeNo give the position of that folder's own row, and only the
+            // rows under the walked folders are replaced. With onlyFolder true, documents are left
+            // out.
             int retVal;
 
             // システムが生成済みの場合
@@ -238,12 +239,12 @@ namespace RidocDataToTallatro
                 // キャビネットが未接続の場合は接続
                 try
                 {
-                    if (m_ridocCabinet == null)
+                    // Connect catches its own errors and returns false, so a refused login is
+                    // returned as 2 here as well.
+                    if (m_ridocCabinet == null && this.Connect(serverUrl, userName, passWord, domainName) == false)
                     {
-                        // Connect catches its own errors and returns false, so a refused login
-                        // does not land in this catch. It only shows later, as a failure inside
-                        // the walk.
-                        this.Connect(serverUrl, userName, passWord, domainName);
+                        retVal = 2;
+                        goto RETURN_RTN;
                     }
                 }
                 catch (Exception ex)
@@ -273,6 +274,10 @@ namespace RidocDataToTallatro
                     // RidocIDが指定された場合
                     if (ridocID.Trim() != "")
                     {
+                        // The rest of the tree stays, so new rows are numbered after the table's
+                        // highest node number (an empty table keeps 0).
+                        this.getMaxNodeNo(sqlServer, sqlUser, sqlPassword, sqlDatabaseName, logDirectory);
+
                         // RidocIDから指定のFolderを取得
                         folder = m_ridocSystem.GetFolder(ridocID);
                         if (folder != null)
@@ -368,9 +373,10 @@ namespace RidocDataToTallatro
                 // キャビネットが未接続の場合は接続
                 try
                 {
-                    if (m_ridocCabinet == null)
+                    if (m_ridocCabinet == null && this.Connect(serverUrl, userName, passWord, domainName) == false)
                     {
-                        this.Connect(serverUrl, userName, passWord, domainName);
+                        retVal = 2;
+                        goto RETURN_RTN;
                     }
                 }
                 catch (Exception ex)
@@ -404,6 +410,9 @@ namespace RidocDataToTallatro
                     }
                 }
 
+                // 配列の初期化
+                arrFILESQLData.Clear();
+
                 RsnDocument objDoc = null;
                 List<RsnSection> sectionList = null;
                 DateTime dtNow = DateTime.Now;
@@ -436,10 +445,16 @@ namespace RidocDataToTallatro
                                 
                                 //Streamを使ってファイルに保存する
                                 Stream IOStrm = new FileStream(file.filePath, FileMode.Create, FileAccess.Write);
-                                objDoc.ReadSectionData(section.sectionNo, RsnDocument.OPTION_PDF, ref IOStrm);
-                                IOStrm.Close();
-                                IOStrm.Dispose();
-                                IOStrm = null;
+                                try
+                                {
+                                    objDoc.ReadSectionData(section.sectionNo, RsnDocument.OPTION_PDF, ref IOStrm);
+                                }
+                                finally
+                                {
+                                    IOStrm.Close();
+                                    IOStrm.Dispose();
+                                    IOStrm = null;
+                                }
                             }
                             else
                             { 
@@ -505,9 +520,10 @@ namespace RidocDataToTallatro
                 // キャビネットが未接続の場合は接続
                 try
                 {
-                    if (m_ridocCabinet == null)
+                    if (m_ridocCabinet == null && this.Connect(serverUrl, userName, passWord, domainName) == false)
                     {
-                        this.Connect(serverUrl, userName, passWord, domainName);
+                        retVal = 2;
+                        goto RETURN_RTN;
                     }
                 }
                 catch (Exception ex)
@@ -893,13 +909,26 @@ namespace RidocDataToTallatro
 
                     // "T_DOC_RIDOC_RENKEI" の初期化
                     sqlCmdText = "";
-                    // The whole table is emptied, but inside the transaction, so a failure in any
-                    // later batch rolls back to the old contents.
+                    // A walk from the cabinet holds the cabinet's row, whose parent is "", and
+                    // empties the whole table. A walk under a folder deletes only the rows that hang
+                    // under the folders it walked. Either runs inside the transaction, so a failure
+                    // in any later batch rolls back to the old contents.
                     sqlCmdText = sqlCmdText + " DELETE FROM T_DOC_RIDOC_RENKEI " + "\r\n";
+                    if (htDeleteData.ContainsKey("") == false)
+                    {
+                        List<string> names = new List<string>();
+                        foreach (string key in htDeleteData.Keys)
+                        {
+                            names.Add("@p" + names.Count);
+                            cmd.Parameters.AddWithValue(names[names.Count - 1], key);
+                        }
+                        sqlCmdText = sqlCmdText + " WHERE 親RidocID IN (" + String.Join(",", names) + ") " + "\r\n";
+                    }
                     this.sqlLogWrite(sqlCmdText, logDirectory + "\\deleteSQL_" + dtNow.ToString("yyyyMMddHHmmss") + "_" + iFileNum.ToString() + ".SQL");
 
                     cmd.CommandText = sqlCmdText;
                     cmd.ExecuteNonQuery();
+                    cmd.Parameters.Clear();
 
                     // "T_DOC_RIDOC_RENKEI" へのデータを登録
                     sqlCmdText = "";

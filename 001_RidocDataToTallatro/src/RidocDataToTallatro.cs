@@ -27,9 +27,7 @@ namespace RidocDataToTallatro
                 // Conversions.ToInteger throws on non-numeric text. Such an exception is not
                 // caught here, so the process ends without a status code.
                 int maxCount = Conversions.ToInteger(args[7].Trim());
-                // The value is parsed as a 32-bit integer before widening to long, so a number
-                // above int.MaxValue fails conversion even though documentID is long.
-                long documentID = Conversions.ToInteger(args[8].Trim());
+                long documentID = Conversions.ToLong(args[8].Trim());
                 string updateInfo = args[9].Trim();
                 string megaUpdFilter = args[10].Trim();
                 string megaUpdValue = args[11].Trim();
