@@ -100,7 +100,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.common {
         /// <summary>
         /// 未知のエラー
         /// </summary>
-        internal static readonly string ERROR_LOG_INIT = "SYSTEM_UNKNOWN";
+        internal static readonly string ERROR_LOG_INIT = "error.log.init";
 
         /// <summary>
         /// 入力パラメータエラー

@@ -65,7 +65,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.common
         /// </summary>
         /// <param name="key">エラーコード</param>
         /// <param name="cause">エラーメッセージ</param>
-        internal RsnRestSDKException(string key, Exception cause)
+        internal RsnRestSDKException(string key, Exception cause) : base(null, cause)
         {
             this._key = key;
             // The cause's message is copied in, so a null cause throws a NullReferenceException
@@ -80,7 +80,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.common
         /// <param name="key">エラーコード</param>
         /// <param name="message">エラーメッセージ</param>
         /// <param name="cause">本来発生したException</param>
-        internal RsnRestSDKException(string key, string message, Exception cause)
+        internal RsnRestSDKException(string key, string message, Exception cause) : base(null, cause)
         {
             _key = key;
             _message = message;
@@ -92,7 +92,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.common
         /// 未定義なErrorKeyで、あ与えられたExceptionのMessageを使う。
         /// </summary>
         /// <param name="message">エラーメッセージ</param>
-        internal RsnRestSDKException(Exception cause)
+        internal RsnRestSDKException(Exception cause) : base(null, cause)
         {
             _key = RsnRestMessages.ERROR_UNKNOWN;
             // No key is given, so ERROR_UNKNOWN is used together with the cause's message; a null
@@ -137,9 +137,8 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.common
         {
             get
             {
-                // This hides Exception.InnerException and does not override it. Code that reads
-                // the exception through an Exception reference gets the base value, which is null
-                // here.
+                // This hides Exception.InnerException, which is given the same cause, so code
+                // that reads the exception through an Exception reference gets it as well.
                 return _innerException;
             }
         }

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using System.Runtime.Serialization;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     /// <summary>
@@ -8,10 +9,10 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     [JsonConverter(typeof(StringEnumConverter))]
     public enum FileType {
         /// <summary>アプリインストーラ</summary>
-        [JsonProperty(PropertyName = "app")]
+        [EnumMember(Value = "app")]
         APP,
         /// <summary>アプリアイコン</summary>
-        [JsonProperty(PropertyName = "icon")]
+        [EnumMember(Value = "icon")]
         ICON
     }
 }

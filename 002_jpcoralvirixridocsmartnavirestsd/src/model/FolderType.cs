@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using System.Runtime.Serialization;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     /// <summary>
@@ -8,19 +9,19 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     [JsonConverter(typeof(StringEnumConverter))]
     public enum FolderType {
         /// <summary>都度選択フォルダ</summary>
-        [JsonProperty(PropertyName = "arbitrary")]
+        [EnumMember(Value = "arbitrary")]
         ARBITRARY,
         /// <summary>共通フォルダ</summary>
-        [JsonProperty(PropertyName = "public")]
+        [EnumMember(Value = "public")]
         PUBLIC,
         /// <summary>プライベートフォルダ</summary>
-        [JsonProperty(PropertyName = "private")]
+        [EnumMember(Value = "private")]
         PRIVATE,
         /// <summary>グループフォルダ</summary>
-        [JsonProperty(PropertyName = "group")]
+        [EnumMember(Value = "group")]
         GROUP,
         /// <summary>共有フォルダ</summary>
-        [JsonProperty(PropertyName = "share")]
+        [EnumMember(Value = "share")]
         SHARE
     }
 }

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using System.Runtime.Serialization;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     /// <summary>
@@ -8,27 +9,27 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     [JsonConverter(typeof(StringEnumConverter))]
     public enum MimeType {
         /// <summary>EXE</summary>
-        [JsonProperty(PropertyName = "application/x-msdownload")]
+        [EnumMember(Value = "application/x-msdownload")]
         EXE,
 
         /// <summary>DMG</summary>
-        [JsonProperty(PropertyName = "application/x-apple-diskimage")]
+        [EnumMember(Value = "application/x-apple-diskimage")]
         DMG,
 
         /// <summary>TXT</summary>
-        [JsonProperty(PropertyName = "text/plain")]
+        [EnumMember(Value = "text/plain")]
         TXT,
 
         /// <summary>ZIP</summary>
-        [JsonProperty(PropertyName = "application/zip")]
+        [EnumMember(Value = "application/zip")]
         ZIP,
 
         /// <summary>PNG</summary>
-        [JsonProperty(PropertyName = "image/png")]
+        [EnumMember(Value = "image/png")]
         PNG,
 
         /// <summary>JPG</summary>
-        [JsonProperty(PropertyName = "image/jpeg")]
+        [EnumMember(Value = "image/jpeg")]
         JPG,
     }
 }

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using System.Runtime.Serialization;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     /// <summary>
@@ -8,10 +9,10 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     [JsonConverter(typeof(StringEnumConverter))]
     public enum OSType {
         /// <summary>Windows</summary>
-        [JsonProperty(PropertyName = "windows")]
+        [EnumMember(Value = "windows")]
         WINDOWS,
         /// <summary>Mac</summary>
-        [JsonProperty(PropertyName = "mac")]
+        [EnumMember(Value = "mac")]
         MAC
     }
 }

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using System.Runtime.Serialization;
 
 namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     /// <summary>
@@ -8,31 +9,31 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model {
     [JsonConverter(typeof(StringEnumConverter))]
     public enum RepositoryType {
         /// <summary>ファイルストア</summary>
-        [JsonProperty(PropertyName = "filestore")]
+        [EnumMember(Value = "filestore")]
         FILESTORE,
 
         /// <summary>LDAP</summary>
-        [JsonProperty(PropertyName = "ldap")]
+        [EnumMember(Value = "ldap")]
         LDAP,
 
         /// <summary>SMB</summary>
-        [JsonProperty(PropertyName = "smb")]
+        [EnumMember(Value = "smb")]
         SMB,
 
         /// <summary>WEBDAV</summary>
-        [JsonProperty(PropertyName = "webdav")]
+        [EnumMember(Value = "webdav")]
         WEBDAV,
 
         /// <summary>Mail POP</summary>
-        [JsonProperty(PropertyName = "mail-pop")]
+        [EnumMember(Value = "mail-pop")]
         MAIL_POP,
 
         /// <summary>Mail IMAP</summary>
-        [JsonProperty(PropertyName = "mail-imap")]
+        [EnumMember(Value = "mail-imap")]
         MAIL_IMAP,
 
         /// <summary>FTP</summary>
-        [JsonProperty(PropertyName = "ftp")]
+        [EnumMember(Value = "ftp")]
         FTP,
     }
 }

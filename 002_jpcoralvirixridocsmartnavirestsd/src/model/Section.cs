@@ -71,7 +71,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model
         /// If some kinds of data are set to sectionFileData and sectionFileDataList simultaneously,
         /// the data of sectionFileData is ignored, only sectionFileDataList is used for registration.
         /// </summary>
-        public List<Byte> sectionFileDataList { get; set; }
+        public List<byte[]> sectionFileDataList { get; set; }
 
     }
 }

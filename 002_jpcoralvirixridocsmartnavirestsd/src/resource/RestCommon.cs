@@ -375,10 +375,14 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
         internal static void SaveFileFromByteArray(byte[] fileData, string saveFileName)
         {
             FileStream fs = new FileStream(saveFileName, FileMode.Create, FileAccess.Write);
-            // If Write throws, Close is never reached and the file handle stays open until
-            // finalisation.
-            fs.Write(fileData, 0, fileData.Length);
-            fs.Close();
+            try
+            {
+                fs.Write(fileData, 0, fileData.Length);
+            }
+            finally
+            {
+                fs.Close();
+            }
         }
 
         /// <summary>

@@ -67,10 +67,9 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource {
                         if ((content.StartsWith("{")) && (content.EndsWith("}"))) {
                             errorInfoDto = JsonConvert.DeserializeObject<ServerError>(content);
                         } else {
-                            // Split cuts at every colon, so only the part between the first and
-                            // second colon becomes the message. For "E01:bad:path" the code is
-                            // "E01" and the message is "bad".
-                            String[] strs = content.Split(':');
+                            // Split cuts at the first colon only, so the rest is the message. For
+                            // "E01:bad:path" the code is "E01" and the message is "bad:path".
+                            String[] strs = content.Split(new char[] { ':' }, 2);
                             errorInfoDto = new ServerError();
                             errorInfoDto.code = strs[0];
                             if (strs.Length > 1) {

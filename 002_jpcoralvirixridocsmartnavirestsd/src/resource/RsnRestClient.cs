@@ -120,8 +120,13 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
             {
                 RsnRestCabinet restCabinet = ConnectRestResource<RsnRestCabinet>();
                 List<Cabinet> ListCab = restCabinet.GetCabinetList();
-                // The first cabinet in the list becomes the user's cabinet; an empty list would
-                // throw ArgumentOutOfRangeException here, not RsnRestSDKException.
+                // The first cabinet in the list becomes the user's cabinet; no list, or an empty
+                // one, is CABINET_NOT_FOUND.
+                if (ListCab == null || ListCab.Count == 0)
+                {
+                    throw new RsnRestSDKException("CABINET_NOT_FOUND",
+                        RsnRestMessages.getMessage(RsnRestMessages.INFO_NOTFOUNDUSERCABINET));
+                }
                 _restCommon._userCabinet = ListCab[0];
             }
             catch (RsnRestSDKException ce)

@@ -452,7 +452,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
 
             // Replacing all sections goes through the "lock" route, so it is tied to the
             // checked-out state of the document.
-            RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH + "/lock/{id}/replaceallsection", RestSharp.Method.DELETE);
+            RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH + "/lock/{id}/replaceallsection", RestSharp.Method.PUT);
             req.AddUrlSegment("id", target.id);
 
             String paramFileName = null;
@@ -520,6 +520,12 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
                 ids += doc.id;
             }
             req.AddQueryParameter("ids", ids);
+            // When there is no destination, destId is left out and the server picks the
+            // destination.
+            if (dest != null && !string.IsNullOrEmpty(dest.id))
+            {
+                req.AddQueryParameter("destId", dest.id);
+            }
             req.AddQueryParameter("newName", newName);
             // Boolean.ToString gives "True" or "False" with a capital first letter, and that exact
             // text is what goes into the query.
@@ -543,9 +549,8 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
                     RsnRestMessages.getMessage(RsnRestMessages.ERROR_BAD_PARAMETER, "target"));
             }
 
-            // The request carries no document id, so target is only checked here and never reaches
-            // the server.
-            RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH + "/unbind", RestSharp.Method.POST);
+            RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH + "/{id}/unbind", RestSharp.Method.POST);
+            req.AddUrlSegment("id", target.id);
             req.AddQueryParameter("deleteSource", deleteSource.ToString());
 
             String propsParam = RestCommon.GetParamFromList(props);
@@ -580,9 +585,9 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
                     RsnRestMessages.getMessage(RsnRestMessages.ERROR_BAD_PARAMETER, "target"));
             }
 
-            // As with unbind, target.id is checked but not sent. Mode is always added, while
-            // sectionNo is added only when it is zero or more.
-            RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH + "/divide", RestSharp.Method.POST);
+            // Mode is always added, while sectionNo is added only when it is zero or more.
+            RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH + "/{id}/divide", RestSharp.Method.POST);
+            req.AddUrlSegment("id", target.id);
 
             if (sectionNo >= 0)
             {

@@ -83,6 +83,10 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
             {
                 // ドキュメントスキーマの詳細情報を取得
                 docType = GetDocTypeInfo(docType);
+                if (docType == null)
+                {
+                    return null;
+                }
             }
             // ib_Form holds the numbering pattern, a prefix and then a numeric part separated by
             // the last "-".

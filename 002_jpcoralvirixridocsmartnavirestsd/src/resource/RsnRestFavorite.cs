@@ -32,12 +32,12 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
             RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH, Method.GET);
 
             // 検索条件をセットする
-            req.AddUrlSegment("profileId", rsnRestClient._restCommon._userEntry.id);
+            req.AddQueryParameter("profileId", rsnRestClient._restCommon._userEntry.id);
             // A null target, or one with an empty id, leaves the category out of the request, and
             // the server then lists the top-level category.
             if (target != null && !string.IsNullOrEmpty(target.id))
             {
-                req.AddUrlSegment("categoryId", target.id);
+                req.AddQueryParameter("categoryId", target.id);
             }
             FavoriteList ret = rsnRestClient._restCommon.Execute<FavoriteList>(req);
 
@@ -168,11 +168,11 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
                 throw new RsnRestSDKException(RsnRestMessages.ERROR_BAD_PARAMETER,
                         RsnRestMessages.getMessage(RsnRestMessages.ERROR_BAD_PARAMETER, "favorite"));
             }
-            // Only the id and checkmode are sent and no body is attached, so changed fields on
-            // favorite do not reach the server through this request.
             RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH + "/{id}", Method.PUT);
 			req.AddUrlSegment("id", favorite.id);
             req.AddQueryParameter("checkmode", checkmode.ToString());
+            req.RequestFormat = DataFormat.Json;
+            req.AddBody(favorite);
             return rsnRestClient._restCommon.Execute<Favorite>(req);
         }
 
@@ -321,9 +321,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
         public List<FavoriteCategory> GetFavoriteCategoryList(FavoriteCategory category)
         {
             RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH + "/category", Method.GET);
-            // profileId goes as a URL segment although the path has no {profileId} placeholder.
-            // Whether it takes effect depends on RestSharp's handling of unmatched segments.
-            req.AddUrlSegment("profileId", rsnRestClient._restCommon._userEntry.id);
+            req.AddQueryParameter("profileId", rsnRestClient._restCommon._userEntry.id);
             if (category != null && !string.IsNullOrEmpty(category.id))
             {
                 req.AddQueryParameter("categoryId", category.id);

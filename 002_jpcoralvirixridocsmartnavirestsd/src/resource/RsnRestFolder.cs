@@ -305,11 +305,11 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
                 request.AddQueryParameter("props", strProps);
             }
 
-            if (nextIndex < 0)
+            if (nextIndex >= 0)
             {
                 request.AddQueryParameter("nextIndex", nextIndex.ToString());
             }
-            if (counts < 0)
+            if (counts > 0)
             {
                 request.AddQueryParameter("counts", counts.ToString());
             }

@@ -142,9 +142,9 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
 
             // 複製したオブジェクトを返却
             T1 ret = (T1)Activator.CreateInstance(typeof(T1));
-            ret.id = source.id;
-            ret.name = source.name;
-            ret.createDate = source.createDate;
+            ret.id = objectBase.id;
+            ret.name = objectBase.name;
+            ret.createDate = objectBase.createDate;
             return ret;
         }
 
