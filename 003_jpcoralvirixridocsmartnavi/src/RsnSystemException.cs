@@ -70,7 +70,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi
         /// 原因となった例外を指定して例外を生成する。
         /// </summary>
         /// <param name="cause"></param>
-        internal RsnSystemException(Exception cause)
+        internal RsnSystemException(Exception cause) : base(null, cause)
         {
             // A bare cause gets the generic unknown-error key so that callers can always branch on
             // Key.
@@ -84,7 +84,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi
         /// <param name="key"></param>
         /// <param name="message"></param>
         /// <param name="cause"></param>
-        internal RsnSystemException(string key, string message, Exception cause)
+        internal RsnSystemException(string key, string message, Exception cause) : base(null, cause)
         {
             _key = key;
             _message = message;
@@ -98,7 +98,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi
         public Exception InnerException
         {
             // This hides the base InnerException with its own field, which is only set by the
-            // constructors that take a cause, and the base property stays null.
+            // constructors that take a cause; they hand the same cause to the base property.
             get
             {
                 return _innerException;

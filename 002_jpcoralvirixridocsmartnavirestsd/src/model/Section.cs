@@ -56,7 +56,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model
         /// <summary>
         /// Amount of data
         /// </summary>
-        public int? dataSize { get; set; }
+        public long? dataSize { get; set; }
 
         /// <summary>
         /// Upload file data.

@@ -89,18 +89,24 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource {
         /// フォルダ、および文書単体の場合、自身キャビネットまたはキャビネットの所有者の場合のみ。<br>
         /// </summary>
         /// <param name="target">オブジェクト</param>
+        /// <param name="owner">新しい所有者(nullの場合はログインユーザ)</param>
         /// <exception cref="RsnRestSDK.common.RsnRestSDKException">SDKエラー情報</exception>
-        public Acl SetOwner<T>(T target) where T : ObjectBase {
+        public Acl SetOwner<T>(T target, Entry owner = null) where T : ObjectBase {
             if (target == null || string.IsNullOrEmpty(target.id) || string.IsNullOrEmpty(target.type)) {
                 throw new RsnRestSDKException(RsnRestMessages.ERROR_BAD_PARAMETER,
                           RsnRestMessages.getMessage(RsnRestMessages.ERROR_BAD_PARAMETER, "target"));
             }
 
-            // POST on the same path as GetAcl and SetAcl, with no body. The server makes the
-            // caller the owner and returns the resulting ACL.
+            // POST on the same path as GetAcl and SetAcl. With no owner there is no body and the
+            // server makes the caller the owner; otherwise the owner entry is the body. The
+            // resulting ACL is returned.
             RestRequest req = RestCommon.GetRestRequest(RESOURCE_PATH + "/{id}", Method.POST);
             req.AddUrlSegment("id", target.id);
             req.AddQueryParameter("type", target.type);
+            if (owner != null) {
+                req.RequestFormat = DataFormat.Json;
+                req.AddBody(owner);
+            }
 
             return rsnRestClient._restCommon.Execute<Acl>(req);
         }

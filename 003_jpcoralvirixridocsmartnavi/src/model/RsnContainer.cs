@@ -257,13 +257,13 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                 var restFolder = this._rsnWebService.ConnectRestResource<restsdk.resource.RsnRestFolder>();
                 if (this.objectType == RsnConsts.OBJECT_TYPE_FOLDER)
                 {
-                    // Folder requests convert the property ids with ConvertToWsProps, while
-                    // cabinet requests send the raw ids.
+                    // Folder and cabinet requests both convert the property ids with
+                    // ConvertToWsProps.
                     documentList = restFolder.GetDocumentList<restsdk.model.Folder>(new restsdk.model.Folder { id = this.id }, util.RsnConvertUtil.ConvertToWsProps(propIdList));
                 }
                 else
                 {
-                    documentList = restFolder.GetDocumentList<restsdk.model.Cabinet>(new restsdk.model.Cabinet { id = this.id }, propIdList);
+                    documentList = restFolder.GetDocumentList<restsdk.model.Cabinet>(new restsdk.model.Cabinet { id = this.id }, util.RsnConvertUtil.ConvertToWsProps(propIdList));
                 }
                 if (documentList != null && 0 < documentList.Count)
                 {

@@ -942,6 +942,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         /// <returns>コピーされたドキュメント</returns>
         public RsnDocument CopyTo(String destObjectId)
         {
+            RsnDocument copy = null;
             try
             {
                 RsnUtil.CheckConnectServer(_rsnWebService);
@@ -973,14 +974,15 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                     document = wsWebService.Copy(document, folder, false, false);
                 }
 
-                GetProperty();
+                copy = new RsnDocument(_rsnWebService, document);
+                copy.GetProperty();
             }
             catch (Exception e)
             {
                 RsnUtil.CheckCommonError(e);
             }
 
-            return this;
+            return copy;
         }
 
         ///**
@@ -1400,7 +1402,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                 RsnRestAcl wsWebService = _rsnWebService.ConnectRestResource<RsnRestAcl>();
                 WebServiceModel.Document document = new WebServiceModel.Document();
                 document.id = id;
-                wsWebService.SetOwner(document);
+                wsWebService.SetOwner(document, RsnConvertUtil.GetEntryInfo(entry));
             }
             catch (Exception e)
             {
@@ -1714,7 +1716,16 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                     //---------------------
                     // サブデータ入稿
                     //---------------------
-                    wsWebService.SetSubData(document, sectionNo, optionType, "SetSubData", fileName);
+                    try
+                    {
+                        wsWebService.SetSubData(document, sectionNo, optionType, "SetSubData", fileName);
+                    }
+                    catch (Exception)
+                    {
+                        // A failed upload cancels the edit, so the document is not left locked.
+                        Close(CLOSE_OPTION_UPDATE_CANCEL, null, null);
+                        throw;
+                    }
 
                     //----------------
                     // ドキュメントアンロック

@@ -300,7 +300,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                 Folder restFolder = new Folder();
                 restFolder.id = id;
 
-                restAcl.SetOwner(restFolder);
+                restAcl.SetOwner(restFolder, RsnConvertUtil.GetEntryInfo(entry));
             }
             catch (Exception e)
             {

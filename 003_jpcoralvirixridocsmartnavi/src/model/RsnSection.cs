@@ -76,9 +76,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                     return 0;
                 }
             }
-            // Narrowed to int on set: sizes above int.MaxValue (about 2 GB) overflow, unchecked by
-            // default, into a wrong value.
-            internal set { _section.dataSize = (int)value; }
+            internal set { _section.dataSize = value; }
         }
 
         /// <summary>

@@ -672,10 +672,9 @@ namespace jp.co.ralvirix.ridoc.smartnavi.util {
 
             List<RsnAce> rsnAceList = new List<RsnAce>();
             List<Ace> wsAceList = acl.aceList;
-            // No ACE list from the service makes the whole ACL null, even though the target and
-            // owner were already filled in.
+            // No ACE list from the service gives an ACL with an empty ACE list.
             if (wsAceList == null) {
-                return null;
+                wsAceList = new List<Ace>();
             }
             foreach (Ace wsAce in wsAceList) {
                 RsnAce rsnAce = GetRsnAce(wsAce, acl.type);

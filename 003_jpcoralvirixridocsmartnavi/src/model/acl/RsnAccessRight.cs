@@ -94,7 +94,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model.acl
                 if (value)
                 {
                     this._accessRight.enableReadProperty = true;
-                    this._accessRight.enableUpdate = true;
+                    this._accessRight.enableRead = true;
                 }
 
                 this._accessRight.enableUpdate = value;
