@@ -672,9 +672,10 @@ namespace jp.co.ralvirix.ridoc.smartnavi.util {
 
             List<RsnAce> rsnAceList = new List<RsnAce>();
             List<Ace> wsAceList = acl.aceList;
-            // No ACE list from the service gives an ACL with an empty ACE list.
+            // No ACE list from the service makes the whole ACL null, even though the target and
+            // owner were already filled in.
             if (wsAceList == null) {
-                wsAceList = new List<Ace>();
+                return null;
             }
             foreach (Ace wsAce in wsAceList) {
                 RsnAce rsnAce = GetRsnAce(wsAce, acl.type);
