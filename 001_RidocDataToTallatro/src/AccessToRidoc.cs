@@ -15,7 +15,7 @@ namespace RidocDataToTallatro
 {
     /// <summary>
     /// Reads a document-management cabinet and copies what it finds into SQL Server work tables.
-    /// The public methods return 0 on success, 2 when the cabinet connection throws, 3 when the
+    /// The public methods return 0 on success, 2 when the cabinet connection fails, 3 when the
     /// save folder cannot be prepared, 4 when reading the cabinet fails, 5 when the SQL step fails
     /// and 999 after Dispose. One instance keeps its cabinet connection between calls, so the lists
     /// below are cleared at the start of each call.
@@ -264,7 +264,7 @@ namespace RidocDataToTallatro
                 // Folderの探索
                 try
                 {
-                    RsnFolder folder = null; ;
+                    RsnFolder folder = null;
                     int nLevel = 0;
                     // These defaults apply when no folder is found as well. If GetFolder returns
                     // null, the walk runs over the whole cabinet with level 0 and parent node 1,

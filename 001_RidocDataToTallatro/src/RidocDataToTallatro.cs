@@ -18,19 +18,19 @@ namespace RidocDataToTallatro
             {
                 AccessToRidoc instance = new AccessToRidoc();
                 string workCode = args[0].Trim();
-                string absoluteFilePath = args[1].Trim();//ドキュメントファイルの絶対パス
-                string connction = args[2].Trim();
-                string updateColumnName = args[3].Trim();
-                string updateColumnData = args[4].Trim();
-                string ridocRegistTable = args[5].Trim();
-                string subDocumentID = args[6].Trim();
+                string saveDirectory = args[1].Trim();//ドキュメントファイルの絶対パス
+                string sqlServer = args[2].Trim();
+                string sqlUser = args[3].Trim();
+                string sqlPassword = args[4].Trim();
+                string sqlDatabaseName = args[5].Trim();
+                string ridocID = args[6].Trim();
                 // Conversions.ToInteger throws on non-numeric text. Such an exception is not
                 // caught here, so the process ends without a status code.
-                int maxCount = Conversions.ToInteger(args[7].Trim());
-                long documentID = Conversions.ToLong(args[8].Trim());
-                string updateInfo = args[9].Trim();
-                string megaUpdFilter = args[10].Trim();
-                string megaUpdValue = args[11].Trim();
+                int nodeLevel = Conversions.ToInteger(args[7].Trim());
+                long nodeNo = Conversions.ToLong(args[8].Trim());
+                string logDirectory = args[9].Trim();
+                string sessionID = args[10].Trim();
+                string searchWord = args[11].Trim();
                 string loginUserName = args[12].Trim();
                 string loginPassword = args[13].Trim();
 
@@ -45,7 +45,7 @@ namespace RidocDataToTallatro
 
                 Console.WriteLine("PG Start " + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
 
-                ret = instance.GetConnectInfo(connction, updateColumnName, updateColumnData, ridocRegistTable, updateInfo, ref connectInfo);
+                ret = instance.GetConnectInfo(sqlServer, sqlUser, sqlPassword, sqlDatabaseName, logDirectory, ref connectInfo);
 
                 // Non-empty login arguments override the user name and password read by
                 // GetConnectInfo, but only after that call, so GetConnectInfo itself never sees
@@ -68,44 +68,43 @@ namespace RidocDataToTallatro
                     // the run reports success without doing anything.
                     switch (workCode)
                     {
-                        // Codes "0" and "3" differ only in the last flag. "3" passes true, which
-                        // the case comment ties to converting character codes to those set in the
-                        // external character editor.
+                        // Codes "0" and "3" differ only in the last flag, onlyFolder: "3" passes
+                        // true, so documents are left out.
                         case "0"://ドキュメントをリドックサーバに登録するのみ
                             //ドキュメントをリドックサーバに登録し、SQLServerを更新
                             ret = instance.GetDocAndUpdateSQLServer(connectInfo.serverURL, connectInfo.userName,
-                                connectInfo.password, connectInfo.domainName, absoluteFilePath, connction,
-                                updateColumnName, updateColumnData, ridocRegistTable, subDocumentID, maxCount,
-                                documentID, updateInfo, false);
+                                connectInfo.password, connectInfo.domainName, saveDirectory, sqlServer,
+                                sqlUser, sqlPassword, sqlDatabaseName, ridocID, nodeLevel,
+                                nodeNo, logDirectory, false);
                             break;
                         // Codes "1" and "4" differ only in the last flag passed to GetPDFFile,
                         // true here and false for "4".
                         case "1"://リドックに登録されているドキュメントをPDFで取得するのみ
                             //リドックに登録されているドキュメントをPDFで取得
                             ret = instance.GetPDFFile(connectInfo.serverURL, connectInfo.userName,
-                                connectInfo.password, connectInfo.domainName, absoluteFilePath, connction,
-                                updateColumnName, updateColumnData, ridocRegistTable, subDocumentID,
-                                updateInfo, megaUpdFilter, true);
+                                connectInfo.password, connectInfo.domainName, saveDirectory, sqlServer,
+                                sqlUser, sqlPassword, sqlDatabaseName, ridocID,
+                                logDirectory, sessionID, true);
                             break;
                         case "2"://リドックに登録されている最大のサブドキュメントを返す
                             ret = instance.GetSearchedDocAndUpdateSQLServer(connectInfo.serverURL, connectInfo.userName,
-                                connectInfo.password, connectInfo.domainName, absoluteFilePath, connction,
-                                updateColumnName, updateColumnData, ridocRegistTable, subDocumentID, maxCount,
-                                documentID, updateInfo, megaUpdValue, megaUpdFilter);
+                                connectInfo.password, connectInfo.domainName, saveDirectory, sqlServer,
+                                sqlUser, sqlPassword, sqlDatabaseName, ridocID, nodeLevel,
+                                nodeNo, logDirectory, searchWord, sessionID);
                             break;
                         case "3"://ドキュメントをリドックサーバに登録し、SQLServerを更新（文字コードを外字エディタで設定した文字コードに変換する）
                             //ドキュメントをリドックサーバに登録し、SQLServerを更新
                             ret = instance.GetDocAndUpdateSQLServer(connectInfo.serverURL, connectInfo.userName,
-                                connectInfo.password, connectInfo.domainName, absoluteFilePath, connction,
-                                updateColumnName, updateColumnData, ridocRegistTable, subDocumentID, maxCount,
-                                documentID, updateInfo, true);
+                                connectInfo.password, connectInfo.domainName, saveDirectory, sqlServer,
+                                sqlUser, sqlPassword, sqlDatabaseName, ridocID, nodeLevel,
+                                nodeNo, logDirectory, true);
                             break;
                         case "4"://リドックに登録されているドキュメントをPDFで取得するのみ
                             //リドックに登録されているドキュメントをPDFで取得
                             ret = instance.GetPDFFile(connectInfo.serverURL, connectInfo.userName,
-                                connectInfo.password, connectInfo.domainName, absoluteFilePath, connction,
-                                updateColumnName, updateColumnData, ridocRegistTable, subDocumentID,
-                                updateInfo, megaUpdFilter, false);
+                                connectInfo.password, connectInfo.domainName, saveDirectory, sqlServer,
+                                sqlUser, sqlPassword, sqlDatabaseName, ridocID,
+                                logDirectory, sessionID, false);
                             break;
                     }
                 }
