@@ -207,7 +207,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                 // Int64.MinValue is the "no value" marker and is stored as null. Any other long is
                 // narrowed to int. In an unchecked context, values outside the int range wrap; for
                 // example, 2147483648 is stored as -2147483648.
-                _documentProperty.number = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.number = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -226,7 +226,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
             internal set
             {
                 // The same MinValue-to-null rule and int narrowing apply as for number.
-                _documentProperty.sections = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.sections = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -240,7 +240,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
             {
                 // Size is stored as a nullable long, so no narrowing happens. Only Int64.MinValue
                 // becomes null.
-                _documentProperty.size = (Int64?)(value == Int64.MinValue ? (Int64?)null : (Int64?)value);
+                _documentProperty.size = value == Int64.MinValue ? (Int64?)null : (Int64?)value;
             }
             get
             {
@@ -265,7 +265,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                     throw new RsnSystemException(RsnErrorKeyConsts.INPUT_ERROR, "the status you specified is invalid (please use RsnDocument#DOCUMENT_STATUS_XXX const.)");
                 }
                 // Only 0, 1 or 2 reach this line, so the value always fits in an int.
-                _documentProperty.status = (int?)(value == long.MinValue ? (int?)null : (int?)value);
+                _documentProperty.status = value == long.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -411,7 +411,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
             {
                 // The ten userInteger properties share this pattern. Int64.MinValue becomes null,
                 // and other values are narrowed to int and wrap outside its range.
-                _documentProperty.userInteger1 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger1 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -425,7 +425,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         {
             set
             {
-                _documentProperty.userInteger2 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger2 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -437,7 +437,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         {
             set
             {
-                _documentProperty.userInteger3 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger3 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -449,7 +449,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         {
             set
             {
-                _documentProperty.userInteger4 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger4 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -461,7 +461,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         {
             set
             {
-                _documentProperty.userInteger5 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger5 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -473,7 +473,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         {
             set
             {
-                _documentProperty.userInteger6 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger6 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -485,7 +485,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         {
             set
             {
-                _documentProperty.userInteger7 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger7 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -497,7 +497,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         {
             set
             {
-                _documentProperty.userInteger8 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger8 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -509,7 +509,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         {
             set
             {
-                _documentProperty.userInteger9 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger9 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -521,7 +521,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         {
             set
             {
-                _documentProperty.userInteger10 = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.userInteger10 = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -539,7 +539,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
             {
                 // The setter is internal and follows the same MinValue-to-null rule, so only
                 // assembly code can move a document through the workflow states 1 to 6.
-                _documentProperty.workFlowStatus = (int?)(value == System.Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.workFlowStatus = value == System.Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
@@ -1060,7 +1060,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
             {
                 // The same MinValue-to-null rule and int narrowing apply as for the other numeric
                 // fields.
-                _documentProperty.accessCount = (int?)(value == Int64.MinValue ? (int?)null : (int?)value);
+                _documentProperty.accessCount = value == Int64.MinValue ? (int?)null : (int?)value;
             }
             get
             {
