@@ -1,11 +1,13 @@
+using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
+
 namespace jp.co.ralvirix.ridoc.smartnavi.model {
     public class RsnCabinetProperty {
         /// <summary>
         /// Id and type live in a Cabinet object, and the three creation flags in a separate
         /// CabinetPolicy object.
         /// </summary>
-        private jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Cabinet _cabinetProperty = new jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Cabinet();
-        private jp.co.ralvirix.ridoc.smartnavi.restsdk.model.CabinetPolicy _cabinetPolicy = new jp.co.ralvirix.ridoc.smartnavi.restsdk.model.CabinetPolicy();
+        private Cabinet _cabinetProperty = new Cabinet();
+        private CabinetPolicy _cabinetPolicy = new CabinetPolicy();
         internal RsnCabinetProperty() {
         }
         public string id {

@@ -1,7 +1,12 @@
+using System.Collections;
+using System.Collections.Generic;
+using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
+using jp.co.ralvirix.ridoc.smartnavi.util;
+
 namespace jp.co.ralvirix.ridoc.smartnavi.model {
     public class RsnSearchCondition {
-        private jp.co.ralvirix.ridoc.smartnavi.restsdk.model.SearchCondition _searchCondition;
-        private System.Collections.Generic.List<RsnSearchConditionItem> _itemList;
+        private SearchCondition _searchCondition;
+        private List<RsnSearchConditionItem> _itemList;
         public static readonly int MATCHPATTERN_AND = 0;
         public static readonly int MATCHPATTERN_OR = 1;
         public static readonly int MATCHPATTERN_NOT = 2;
@@ -13,27 +18,27 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
         public static readonly int MATCHPATTERN_EQUAL_OR = 13;
         public static readonly int MATCHPATTERN_NOT_EQUAL = 14;
         public static readonly int MATCHPATTERN_SCOPE = 21;
-        public System.Collections.Generic.List<string> propIdList {
+        public List<string> propIdList {
             get {
-                System.Collections.Generic.List<string> result = null;
-                if ((this._searchCondition.docProps != null)) {
-                    result = jp.co.ralvirix.ridoc.smartnavi.util.RsnConvertUtil.ConvertPropertyNames(this._searchCondition.docProps);
+                List<string> result = null;
+                if (this._searchCondition.docProps != null) {
+                    result = RsnConvertUtil.ConvertPropertyNames(this._searchCondition.docProps);
                 }
                 return result;
             }
             set {
                 // Null is ignored here as well. Names are stored in the form ConvertToWsProps
                 // produces and turned back through ConvertPropertyNames on read.
-                if ((value != null)) {
-                    this._searchCondition.docProps = new System.Collections.Generic.List<string>(jp.co.ralvirix.ridoc.smartnavi.util.RsnConvertUtil.ConvertToWsProps(value));
+                if (value != null) {
+                    this._searchCondition.docProps = new List<string>(RsnConvertUtil.ConvertToWsProps(value));
                 }
             }
         }
-        public System.Collections.Generic.List<string> keywords {
+        public List<string> keywords {
             get {
-                System.Collections.Generic.List<string> result = null;
-                if ((this._searchCondition.keywords != null)) {
-                    result = new System.Collections.Generic.List<string>(this._searchCondition.keywords);
+                List<string> result = null;
+                if (this._searchCondition.keywords != null) {
+                    result = new List<string>(this._searchCondition.keywords);
                 }
                 return result;
             }
@@ -41,47 +46,47 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
                 // Null is ignored, so once keywords are set they cannot be cleared through this
                 // property. Both get and set copy the list. notKeywords and orKeywords follow the
                 // same rules.
-                if ((value != null)) {
-                    this._searchCondition.keywords = new System.Collections.Generic.List<string>(value);
+                if (value != null) {
+                    this._searchCondition.keywords = new List<string>(value);
                 }
             }
         }
-        public System.Collections.Generic.List<string> notKeywords {
+        public List<string> notKeywords {
             get {
-                System.Collections.Generic.List<string> result = null;
-                if ((this._searchCondition.notKeywords != null)) {
-                    result = new System.Collections.Generic.List<string>(this._searchCondition.notKeywords);
+                List<string> result = null;
+                if (this._searchCondition.notKeywords != null) {
+                    result = new List<string>(this._searchCondition.notKeywords);
                 }
                 return result;
             }
             set {
-                if ((value != null)) {
-                    this._searchCondition.notKeywords = new System.Collections.Generic.List<string>(value);
+                if (value != null) {
+                    this._searchCondition.notKeywords = new List<string>(value);
                 }
             }
         }
-        public System.Collections.Generic.List<string> orKeywords {
+        public List<string> orKeywords {
             get {
-                System.Collections.Generic.List<string> result = null;
-                if ((this._searchCondition.orKeywords != null)) {
-                    result = new System.Collections.Generic.List<string>(this._searchCondition.orKeywords);
+                List<string> result = null;
+                if (this._searchCondition.orKeywords != null) {
+                    result = new List<string>(this._searchCondition.orKeywords);
                 }
                 return result;
             }
             set {
-                if ((value != null)) {
-                    this._searchCondition.orKeywords = new System.Collections.Generic.List<string>(value);
+                if (value != null) {
+                    this._searchCondition.orKeywords = new List<string>(value);
                 }
             }
         }
-        public System.Collections.Hashtable sortMap {
+        public Hashtable sortMap {
             get {
-                System.Collections.Hashtable result = null;
-                if ((this._searchCondition.sort != null)) {
+                Hashtable result = null;
+                if (this._searchCondition.sort != null) {
                     // The getter returns a shallow copy. The setter below stores the caller's
                     // table itself, so later changes to a table passed in still reach the
                     // condition.
-                    result = new System.Collections.Hashtable();
+                    result = new Hashtable();
                     foreach (object key in this._searchCondition.sort.Keys) {
                         result.Add(key, this._searchCondition.sort[key]);
                     }
@@ -93,37 +98,37 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
                 this._searchCondition.sort = value;
             }
         }
-        public System.Collections.Generic.List<RsnSearchConditionItem> itemList {
+        public List<RsnSearchConditionItem> itemList {
             get {
                 return this._itemList;
             }
             set {
-                if ((value != null)) {
+                if (value != null) {
                     // Any non-null list, even an empty one, switches the condition to conditional
                     // search. Null switches it back to simple search.
-                    this._searchCondition.type = jp.co.ralvirix.ridoc.smartnavi.restsdk.model.SearchCondition.CONDITIONAL_SEARCH;
+                    this._searchCondition.type = SearchCondition.CONDITIONAL_SEARCH;
                     // The list is copied on set, but the getter hands out the stored list itself.
                     // Items added through the getter are kept, and the search type stays as set
                     // here.
-                    this._itemList = new System.Collections.Generic.List<RsnSearchConditionItem>(value);
+                    this._itemList = new List<RsnSearchConditionItem>(value);
                 }
                 else {
-                    this._searchCondition.type = jp.co.ralvirix.ridoc.smartnavi.restsdk.model.SearchCondition.SIMPLE_SEARCH;
+                    this._searchCondition.type = SearchCondition.SIMPLE_SEARCH;
                     this._itemList = null;
                 }
             }
         }
         public string rangeFolderId {
             get {
-                if ((null != this._searchCondition.range)) {
+                if (null != this._searchCondition.range) {
                     return this._searchCondition.range.id;
                 }
                 return null;
             }
             set {
-                if ((value != null)) {
+                if (value != null) {
                     // The range is a Folder that carries only the id. Null removes the range.
-                    jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Folder folderWS = new jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Folder();
+                    Folder folderWS = new Folder();
                     folderWS.id = value;
                     this._searchCondition.range = folderWS;
                 }
@@ -181,8 +186,8 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
             }
         }
         public RsnSearchCondition() {
-            this._searchCondition = new jp.co.ralvirix.ridoc.smartnavi.restsdk.model.SearchCondition();
-            this._searchCondition.type = jp.co.ralvirix.ridoc.smartnavi.restsdk.model.SearchCondition.SIMPLE_SEARCH;
+            this._searchCondition = new SearchCondition();
+            this._searchCondition.type = SearchCondition.SIMPLE_SEARCH;
             this._searchCondition.docProps = null;
             this._searchCondition.range = null;
             this._searchCondition.sort = null;
@@ -210,7 +215,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
         /// Wraps the given condition without copying it, so property writes change that object. The
         /// item list starts null whatever type the condition already has.
         /// </summary>
-        internal RsnSearchCondition(jp.co.ralvirix.ridoc.smartnavi.restsdk.model.SearchCondition searchCondition) {
+        internal RsnSearchCondition(SearchCondition searchCondition) {
             this._searchCondition = searchCondition;
         }
     }

@@ -1,18 +1,24 @@
+using System;
+using System.Collections.Generic;
+using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
+using jp.co.ralvirix.ridoc.smartnavi.restsdk.resource;
+using jp.co.ralvirix.ridoc.smartnavi.util;
+
 namespace jp.co.ralvirix.ridoc.smartnavi.model {
     /// <summary>
     /// Wraps one server-side search handle. Dispose ends the search through EndSearch, and the
     /// paging methods need the handle to be set.
     /// </summary>
-    public class RsnSearchResultSet : System.IDisposable {
-        private jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient _rsnWebService = null;
-        private jp.co.ralvirix.ridoc.smartnavi.restsdk.model.SearchResultSummary _searchHandle = null;
+    public class RsnSearchResultSet : IDisposable {
+        private RsnRestClient _rsnWebService = null;
+        private SearchResultSummary _searchHandle = null;
         /// <summary>
         /// Private so that a result set is only made with a client and a search handle. With a null
         /// handle, every list or count call throws SEQUENCE_INVALID and Dispose does nothing.
         /// </summary>
         private RsnSearchResultSet() {
         }
-        internal RsnSearchResultSet(jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient rsnWebService, jp.co.ralvirix.ridoc.smartnavi.restsdk.model.SearchResultSummary searchHandle) {
+        internal RsnSearchResultSet(RsnRestClient rsnWebService, SearchResultSummary searchHandle) {
             this._rsnWebService = rsnWebService;
             this._searchHandle = searchHandle;
         }
@@ -20,18 +26,17 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
         /// Returns one page of matching documents. startIndex and count go to the server unchanged,
         /// except that count 0 is replaced by the total.
         /// </summary>
-        public System.Collections.Generic.List<RsnDocument> GetDocumentList(int startIndex, int count) {
+        public List<RsnDocument> GetDocumentList(int startIndex, int count) {
             if (this._searchHandle == null)
             {
                 throw new RsnSystemException(RsnErrorKeyConsts.SEQUENCE_INVALID, "\"Search()\" is not executed.");
             }
-            System.Collections.Generic.List<RsnDocument> result = new System.Collections.Generic.List<RsnDocument>();
+            List<RsnDocument> result = new List<RsnDocument>();
             try {
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckConnectServer(this._rsnWebService);
+                RsnUtil.CheckConnectServer(this._rsnWebService);
                 // A null document count reads as 0 here, so an empty list comes back without any
                 // item request to the server. The connection check above still runs first.
-                if ((this._searchHandle.documentCounts.GetValueOrDefault() <= 0) 
-                            || (this._searchHandle.documentCounts == null))
+                if (this._searchHandle.documentCounts.GetValueOrDefault() <= 0 || this._searchHandle.documentCounts == null)
                 {
                     return result;
                 }
@@ -39,14 +44,13 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
                 // startIndex. With 250 hits, startIndex 100 and count 0, the request asks for 250
                 // items from index 100.
                 if (count == 0) {
-                    count = ((int)(this._searchHandle.documentCounts));
+                    count = (int)this._searchHandle.documentCounts;
                 }
-                jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestSearch searchWebService = this._rsnWebService.ConnectRestResource<jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestSearch>();
-                System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Document> documentList = searchWebService.RetrieveDocumentList(this._searchHandle, startIndex, count);
-                if (((documentList != null) 
-                            && (0 < documentList.Count))) {
-                    foreach (jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Document item in documentList) {
-                        RsnDocument document = jp.co.ralvirix.ridoc.smartnavi.util.RsnConvertUtil.CreateRsnDocument(this._rsnWebService, item);
+                RsnRestSearch searchWebService = this._rsnWebService.ConnectRestResource<RsnRestSearch>();
+                List<Document> documentList = searchWebService.RetrieveDocumentList(this._searchHandle, startIndex, count);
+                if (documentList != null && 0 < documentList.Count) {
+                    foreach (Document item in documentList) {
+                        RsnDocument document = RsnConvertUtil.CreateRsnDocument(this._rsnWebService, item);
                         // Each document is filled in through GetProperty before it is returned, so
                         // a page of n documents makes n such calls on top of the list retrieval.
                         // Folders and shortcuts are returned without this step.
@@ -55,77 +59,73 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
                     }
                 }
             }
-            catch (System.Exception error) {
+            catch (Exception error) {
                 // Every failure goes through CheckCommonError. If that returns instead of
                 // throwing, the documents gathered so far are returned as a partial page.
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckCommonError(error);
+                RsnUtil.CheckCommonError(error);
             }
             return result;
         }
-        public System.Collections.Generic.List<RsnFolder> GetFolderList(int startIndex, int count) {
+        public List<RsnFolder> GetFolderList(int startIndex, int count) {
             if (this._searchHandle == null)
             {
                 throw new RsnSystemException(RsnErrorKeyConsts.SEQUENCE_INVALID, "\"Search()\" is not executed.");
             }
-            System.Collections.Generic.List<RsnFolder> result = new System.Collections.Generic.List<RsnFolder>();
+            List<RsnFolder> result = new List<RsnFolder>();
             try {
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckConnectServer(this._rsnWebService);
+                RsnUtil.CheckConnectServer(this._rsnWebService);
                 // The same null-as-zero test guards the whole retrieval. With no folders, an empty
                 // list is returned, and count 0 becomes the folder total.
-                if (((this._searchHandle.folderCounts.GetValueOrDefault() > 0) 
-                            && (this._searchHandle.folderCounts != null))) {
+                if (this._searchHandle.folderCounts.GetValueOrDefault() > 0 && this._searchHandle.folderCounts != null) {
                     if (count == 0) {
-                        count = ((int)(this._searchHandle.folderCounts));
+                        count = (int)this._searchHandle.folderCounts;
                     }
-                    jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestSearch searchWebService = this._rsnWebService.ConnectRestResource<jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestSearch>();
-                    System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Folder> folderList = searchWebService.RetrieveFolderList(this._searchHandle, startIndex, count);
-                    if (((folderList != null) 
-                                && (0 < folderList.Count))) {
-                        foreach (jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Folder item in folderList) {
-                            result.Add(jp.co.ralvirix.ridoc.smartnavi.util.RsnConvertUtil.GetRsnFolder(this._rsnWebService, item));
+                    RsnRestSearch searchWebService = this._rsnWebService.ConnectRestResource<RsnRestSearch>();
+                    List<Folder> folderList = searchWebService.RetrieveFolderList(this._searchHandle, startIndex, count);
+                    if (folderList != null && 0 < folderList.Count) {
+                        foreach (Folder item in folderList) {
+                            result.Add(RsnConvertUtil.GetRsnFolder(this._rsnWebService, item));
                         }
                     }
                 }
             }
-            catch (System.Exception error) {
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckCommonError(error);
+            catch (Exception error) {
+                RsnUtil.CheckCommonError(error);
             }
             return result;
         }
-        public System.Collections.Generic.List<RsnShortcut> GetShortcutList(int startIndex, int count) {
+        public List<RsnShortcut> GetShortcutList(int startIndex, int count) {
             if (this._searchHandle == null)
             {
                 throw new RsnSystemException(RsnErrorKeyConsts.SEQUENCE_INVALID, "\"Search()\" is not executed.");
             }
-            System.Collections.Generic.List<RsnShortcut> result = new System.Collections.Generic.List<RsnShortcut>();
+            List<RsnShortcut> result = new List<RsnShortcut>();
             try {
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckConnectServer(this._rsnWebService);
+                RsnUtil.CheckConnectServer(this._rsnWebService);
                 // Same rules as GetFolderList, with the shortcut total standing in for a count of
                 // 0.
-                if (((this._searchHandle.shortcutCounts.GetValueOrDefault() > 0) 
-                            && (this._searchHandle.shortcutCounts != null))) {
+                if (this._searchHandle.shortcutCounts.GetValueOrDefault() > 0 && this._searchHandle.shortcutCounts != null) {
                     if (count == 0) {
-                        count = ((int)(this._searchHandle.shortcutCounts));
+                        count = (int)this._searchHandle.shortcutCounts;
                     }
-                    jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestSearch searchWebService = this._rsnWebService.ConnectRestResource<jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestSearch>();
-                    System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Shortcut> shortcutList = searchWebService.RetrieveShortcutList(this._searchHandle, startIndex, count);
-                    if (((shortcutList != null) 
-                                && (0 < shortcutList.Count))) {
-                        foreach (jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Shortcut item in shortcutList) {
-                            result.Add(jp.co.ralvirix.ridoc.smartnavi.util.RsnConvertUtil.GetRsnShortcut(this._rsnWebService, item));
+                    RsnRestSearch searchWebService = this._rsnWebService.ConnectRestResource<RsnRestSearch>();
+                    List<Shortcut> shortcutList = searchWebService.RetrieveShortcutList(this._searchHandle, startIndex, count);
+                    if (shortcutList != null && 0 < shortcutList.Count) {
+                        foreach (Shortcut item in shortcutList) {
+                            result.Add(RsnConvertUtil.GetRsnShortcut(this._rsnWebService, item));
                         }
                     }
                 }
             }
-            catch (System.Exception error) {
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckCommonError(error);
+            catch (Exception error) {
+                RsnUtil.CheckCommonError(error);
             }
             return result;
         }
         public long GetDocumentCount() {
             // The connection is checked before the search handle here, the reverse of the order in
             // the list methods.
-            jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckConnectServer(this._rsnWebService);
+            RsnUtil.CheckConnectServer(this._rsnWebService);
             if (this._searchHandle == null)
             {
                 throw new RsnSystemException(RsnErrorKeyConsts.SEQUENCE_INVALID, "\"Search()\" is not executed.");
@@ -135,7 +135,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
             return this._searchHandle.documentCounts.Value;
         }
         public long GetFolderCount() {
-            jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckConnectServer(this._rsnWebService);
+            RsnUtil.CheckConnectServer(this._rsnWebService);
             if (this._searchHandle == null)
             {
                 throw new RsnSystemException(RsnErrorKeyConsts.SEQUENCE_INVALID, "\"Search()\" is not executed.");
@@ -148,16 +148,16 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
                 return;
             }
             try {
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckConnectServer(this._rsnWebService);
-                jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestSearch searchWebService = this._rsnWebService.ConnectRestResource<jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestSearch>();
+                RsnUtil.CheckConnectServer(this._rsnWebService);
+                RsnRestSearch searchWebService = this._rsnWebService.ConnectRestResource<RsnRestSearch>();
                 // The handle is cleared only after EndSearch returns. A failed end leaves it set,
                 // so a later Dispose tries again. After success, further Dispose calls return at
                 // once and the list and count methods throw SEQUENCE_INVALID.
                 searchWebService.EndSearch(this._searchHandle);
                 this._searchHandle = null;
             }
-            catch (System.Exception error) {
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckCommonError(error);
+            catch (Exception error) {
+                RsnUtil.CheckCommonError(error);
             }
         }
     }

@@ -1,6 +1,10 @@
+using System;
+using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
+using jp.co.ralvirix.ridoc.smartnavi.util;
+
 namespace jp.co.ralvirix.ridoc.smartnavi.model {
     public class RsnShortcutProperty {
-        private jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Shortcut _shortcutProperty = new jp.co.ralvirix.ridoc.smartnavi.restsdk.model.Shortcut();
+        private Shortcut _shortcutProperty = new Shortcut();
         internal RsnShortcutProperty() {
         }
         public string id {
@@ -27,16 +31,16 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
                 this._shortcutProperty.type = value;
             }
         }
-        public System.DateTime createDate {
+        public DateTime createDate {
             get {
                 // A missing create date reads as DateTime.MinValue, never as null.
-                if ((this._shortcutProperty.createDate == null)) {
-                    return System.DateTime.MinValue;
+                if (this._shortcutProperty.createDate == null) {
+                    return DateTime.MinValue;
                 }
                 return this._shortcutProperty.createDate.Value;
             }
             internal set {
-                this._shortcutProperty.createDate = new System.Nullable<System.DateTime> (value);
+                this._shortcutProperty.createDate = value;
             }
         }
         public string parentId {
@@ -52,7 +56,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
         /// </summary>
         public string rootPath {
             get {
-                return jp.co.ralvirix.ridoc.smartnavi.util.RsnConvertUtil.CreatePathNameString(this._shortcutProperty.pathNames);
+                return RsnConvertUtil.CreatePathNameString(this._shortcutProperty.pathNames);
             }
             internal set {
             }

@@ -1,15 +1,20 @@
+using System;
+using System.Collections.Generic;
+using jp.co.ralvirix.ridoc.smartnavi.restsdk.resource;
+using jp.co.ralvirix.ridoc.smartnavi.util;
+
 namespace jp.co.ralvirix.ridoc.smartnavi.model {
     public class RsnWordBook {
-        private jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient _rsnWebService;
-        private System.Collections.Generic.List<string> _wordList;
+        private RsnRestClient _rsnWebService;
+        private List<string> _wordList;
         private string _wordBookName;
         private bool _isEditable;
         internal RsnWordBook() {
         }
-        internal RsnWordBook(jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient rsnWebService) {
+        internal RsnWordBook(RsnRestClient rsnWebService) {
             this._rsnWebService = rsnWebService;
         }
-        internal System.Collections.Generic.List<string> wordList {
+        internal List<string> wordList {
             get {
                 return this._wordList;
             }
@@ -36,14 +41,14 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
         /// <summary>
         /// Returns the held list itself, so callers see the words AddWord appends later.
         /// </summary>
-        public System.Collections.Generic.List<string> GetWordList() {
+        public List<string> GetWordList() {
             return this.wordList;
         }
         public void AddWord(string word) {
             try {
                 // The connection is checked before the word is validated, so a connection problem
                 // is reported ahead of an input or editability error.
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckConnectServer(this._rsnWebService);
+                RsnUtil.CheckConnectServer(this._rsnWebService);
                 if (string.IsNullOrEmpty(word))
                 {
                     throw new RsnSystemException(RsnErrorKeyConsts.INPUT_ERROR, "the new word you specified is null or empty");
@@ -52,19 +57,19 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model {
                 {
                     throw new RsnSystemException(RsnErrorKeyConsts.WORDBOOK_NOT_EDITABLE, "the wordbook is not editable");
                 }
-                jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestWordBook wordBookWebService = this._rsnWebService.ConnectRestResource<jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestWordBook>();
+                RsnRestWordBook wordBookWebService = this._rsnWebService.ConnectRestResource<RsnRestWordBook>();
                 wordBookWebService.AddWord(this.wordBookName, word);
                 // The local list is updated only after the server call returns, so a failed add
                 // leaves it as it was.
                 this._wordList.Add(word);
             }
-            catch (RsnSystemException ) {
+            catch (RsnSystemException) {
                 // Errors raised above pass through unchanged instead of going through
                 // CheckCommonError.
                 throw;
             }
-            catch (System.Exception error) {
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckCommonError(error);
+            catch (Exception error) {
+                RsnUtil.CheckCommonError(error);
             }
         }
     }

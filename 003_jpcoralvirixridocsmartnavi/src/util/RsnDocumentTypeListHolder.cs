@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using jp.co.ralvirix.ridoc.smartnavi.model;
+using jp.co.ralvirix.ridoc.smartnavi.restsdk.model;
+using jp.co.ralvirix.ridoc.smartnavi.restsdk.resource;
+
 namespace jp.co.ralvirix.ridoc.smartnavi.util {
     /// <summary>
     /// Looks up the server's document types by name or id from a single cached list, with TAG_COLOR
@@ -9,11 +15,11 @@ namespace jp.co.ralvirix.ridoc.smartnavi.util {
         /// passed to the first GetList call, and later calls ignore their client argument until
         /// ClearList runs.
         /// </summary>
-        private static System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType> _docTypeList = null;
+        private static List<RsnDocumentType> _docTypeList = null;
         private RsnDocumentTypeListHolder() {
         }
-        internal static System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType> GetList(jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient rsnWebService) {
-            if ((_docTypeList == null)) {
+        internal static List<RsnDocumentType> GetList(RsnRestClient rsnWebService) {
+            if (_docTypeList == null) {
                 // Whatever GetDocumentTypeList returns is kept, including an empty or partial list
                 // when CheckCommonError returns after a failure. Only ClearList causes a new
                 // fetch.
@@ -21,28 +27,28 @@ namespace jp.co.ralvirix.ridoc.smartnavi.util {
             }
             return _docTypeList;
         }
-        private static System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType> GetDocumentTypeList(jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient rsnWebService) {
-            System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType> result = new System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType>();
+        private static List<RsnDocumentType> GetDocumentTypeList(RsnRestClient rsnWebService) {
+            List<RsnDocumentType> result = new List<RsnDocumentType>();
             try {
-                jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestDocumentType rsnRestDocramentType = rsnWebService.ConnectRestResource<jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestDocumentType>();
-                System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.restsdk.model.DocumentType> documentTypeList = rsnRestDocramentType.GetDocTypeList();
-                if ((documentTypeList != null)) {
-                    foreach (jp.co.ralvirix.ridoc.smartnavi.restsdk.model.DocumentType item in documentTypeList) {
+                RsnRestDocumentType rsnRestDocumentType = rsnWebService.ConnectRestResource<RsnRestDocumentType>();
+                List<DocumentType> documentTypeList = rsnRestDocumentType.GetDocTypeList();
+                if (documentTypeList != null) {
+                    foreach (DocumentType item in documentTypeList) {
                         // One GetDocTypeInfo call per listed type, so n types cost n + 1 calls to
                         // the resource.
-                        jp.co.ralvirix.ridoc.smartnavi.restsdk.model.DocumentType doctype = rsnRestDocramentType.GetDocTypeInfo(item);
-                        jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType rsnDocumentType = jp.co.ralvirix.ridoc.smartnavi.util.RsnConvertUtil.GetRsnDocumentType(rsnWebService, doctype);
-                        rsnDocumentType.InternalDocTypeItems = new System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentTypeItem>();
-                        if ((doctype.enableItems != null)) {
-                            foreach (jp.co.ralvirix.ridoc.smartnavi.restsdk.model.DocumentTypeItem typeItem in doctype.enableItems) {
+                        DocumentType doctype = rsnRestDocumentType.GetDocTypeInfo(item);
+                        RsnDocumentType rsnDocumentType = RsnConvertUtil.GetRsnDocumentType(rsnWebService, doctype);
+                        rsnDocumentType.InternalDocTypeItems = new List<RsnDocumentTypeItem>();
+                        if (doctype.enableItems != null) {
+                            foreach (DocumentTypeItem typeItem in doctype.enableItems) {
                                 // The name is converted in place before the check below, because
                                 // TAG_COLOR and TAG_TEXT are compared against the converted name.
                                 // Items with either name are left out of the type's item list.
-                                typeItem.name = jp.co.ralvirix.ridoc.smartnavi.util.RsnConvertUtil.ConvertPropertyName(typeItem.name);
-                                if ((jp.co.ralvirix.ridoc.smartnavi.model.RsnSection.TAG_COLOR.Equals(typeItem.name) || jp.co.ralvirix.ridoc.smartnavi.model.RsnSection.TAG_TEXT.Equals(typeItem.name))) {
+                                typeItem.name = RsnConvertUtil.ConvertPropertyName(typeItem.name);
+                                if (RsnSection.TAG_COLOR.Equals(typeItem.name) || RsnSection.TAG_TEXT.Equals(typeItem.name)) {
                                     continue;
                                 }
-                                jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentTypeItem newDocumentTypeItem = jp.co.ralvirix.ridoc.smartnavi.util.RsnConvertUtil.GetRsnDocumentTypeItem(typeItem);
+                                RsnDocumentTypeItem newDocumentTypeItem = RsnConvertUtil.GetRsnDocumentTypeItem(typeItem);
                                 rsnDocumentType.InternalDocTypeItems.Add(newDocumentTypeItem);
                             }
                         }
@@ -50,8 +56,8 @@ namespace jp.co.ralvirix.ridoc.smartnavi.util {
                     }
                 }
             }
-            catch (System.Exception error) {
-                jp.co.ralvirix.ridoc.smartnavi.util.RsnUtil.CheckCommonError(error);
+            catch (Exception error) {
+                RsnUtil.CheckCommonError(error);
             }
             return result;
         }
@@ -61,37 +67,34 @@ namespace jp.co.ralvirix.ridoc.smartnavi.util {
         /// <summary>
         /// Maps a type name to its id, fetching and caching the type list on first use.
         /// </summary>
-        internal static string GetDocumentTypeId(string documentTypeName, jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient rsnWebService) {
+        internal static string GetDocumentTypeId(string documentTypeName, RsnRestClient rsnWebService) {
             string documentTypeId = null;
-            System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType> docTypeList = jp.co.ralvirix.ridoc.smartnavi.util.RsnDocumentTypeListHolder.GetList(rsnWebService);
-            if ((docTypeList != null)) {
-                foreach (jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType item in docTypeList) {
+            List<RsnDocumentType> docTypeList = RsnDocumentTypeListHolder.GetList(rsnWebService);
+            if (docTypeList != null) {
+                foreach (RsnDocumentType item in docTypeList) {
                     // Names are compared with ==, which is ordinal and case-sensitive. When names
                     // repeat, the first match wins.
-                    if (((item != null) 
-                                && (item.name == documentTypeName))) {
+                    if (item != null && item.name == documentTypeName) {
                         documentTypeId = item.id;
                         break;
                     }
                 }
                 // An unknown name throws INPUT_ERROR, unlike GetDocumentType below, which returns
                 // null for an unknown id.
-                if ((documentTypeId == null)) {
-                    throw new RsnSystemException(RsnErrorKeyConsts.INPUT_ERROR, ("the documentType\'s name you specified  does not exist [" 
-                                    + (documentTypeName + "]")));
+                if (documentTypeId == null) {
+                    throw new RsnSystemException(RsnErrorKeyConsts.INPUT_ERROR, "the documentType's name you specified  does not exist [" + documentTypeName + "]");
                 }
             }
             return documentTypeId;
         }
-        internal static jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType GetDocumentType(jp.co.ralvirix.ridoc.smartnavi.restsdk.resource.RsnRestClient rsnWebService, string documentTypeId) {
-            jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType documentType = null;
-            System.Collections.Generic.List<jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType> docTypeList = jp.co.ralvirix.ridoc.smartnavi.util.RsnDocumentTypeListHolder.GetList(rsnWebService);
-            if ((docTypeList != null)) {
-                foreach (jp.co.ralvirix.ridoc.smartnavi.model.RsnDocumentType item in docTypeList) {
+        internal static RsnDocumentType GetDocumentType(RsnRestClient rsnWebService, string documentTypeId) {
+            RsnDocumentType documentType = null;
+            List<RsnDocumentType> docTypeList = RsnDocumentTypeListHolder.GetList(rsnWebService);
+            if (docTypeList != null) {
+                foreach (RsnDocumentType item in docTypeList) {
                     // Ids are compared with string.Equals, ordinal and case-sensitive. The first
                     // match is returned.
-                    if (((item != null) 
-                                && item.id.Equals(documentTypeId))) {
+                    if (item != null && item.id.Equals(documentTypeId)) {
                         documentType = item;
                         break;
                     }
