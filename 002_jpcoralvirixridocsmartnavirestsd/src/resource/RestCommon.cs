@@ -118,14 +118,14 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
             // no timeout and keeps RestSharp's default.
             client.Timeout = 180000;
 
-            var resulte = client.Execute<T>(request);
-            if (resulte != null)
+            var response = client.Execute<T>(request);
+            if (response != null)
             {
                 // A non-null response is checked for HTTP errors; a null response would fail on
                 // the .Data access that follows.
-                RestServerError.CheckHttpError(resulte);
+                RestServerError.CheckHttpError(response);
             }
-            return resulte.Data;
+            return response.Data;
         }
 
         /// <summary>
@@ -149,14 +149,14 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
 
             client.Timeout = 180000;
 
-            var resulte = client.Execute<T>(request);
-            if (resulte != null)
+            var response = client.Execute<T>(request);
+            if (response != null)
             {
-                RestServerError.CheckHttpError(resulte);
+                RestServerError.CheckHttpError(response);
             }
             // The raw content is parsed with Json.NET instead of RestSharp's Data, so large or
             // complex payloads use Json.NET's deserializer.
-            return JsonConvert.DeserializeObject<T>(resulte.Content);
+            return JsonConvert.DeserializeObject<T>(response.Content);
         }
 
         /// <summary>
@@ -182,12 +182,12 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
                 throw new RsnRestSDKException(RsnRestMessages.SERVER_STOP, e.Message);
             }
 
-            var resulte = client.Execute(request);
-            if (resulte != null)
+            var response = client.Execute(request);
+            if (response != null)
             {
-                RestServerError.CheckHttpError(resulte);
+                RestServerError.CheckHttpError(response);
             }
-            return resulte;
+            return response;
         }
 
         /// <summary>
@@ -215,12 +215,12 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
                 throw new RsnRestSDKException(RsnRestMessages.SERVER_STOP, e.Message);
             }
 
-            var resulte = client.Execute<T>(request);
-            if (resulte != null)
+            var response = client.Execute<T>(request);
+            if (response != null)
             {
-                RestServerError.CheckHttpError(resulte);
+                RestServerError.CheckHttpError(response);
             }
-            return resulte.Data;
+            return response.Data;
         }
 
         /// <summary>
@@ -308,12 +308,12 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
 
             client.Timeout = 180000;
 
-            var resulte = client.Execute<T>(request);
-            if (resulte != null)
+            var response = client.Execute<T>(request);
+            if (response != null)
             {
-                RestServerError.CheckHttpError(resulte);
+                RestServerError.CheckHttpError(response);
             }
-            return resulte.Data;
+            return response.Data;
         }
 
         /// <summary>

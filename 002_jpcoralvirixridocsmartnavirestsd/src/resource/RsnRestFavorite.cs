@@ -326,7 +326,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.resource
             {
                 req.AddQueryParameter("categoryId", category.id);
             }
-            FavoriteCategoryListt ret = rsnRestClient._restCommon.Execute<FavoriteCategoryListt>(req);
+            FavoriteCategoryList ret = rsnRestClient._restCommon.Execute<FavoriteCategoryList>(req);
 
             // As in GetFavoriteList, null is returned instead of an empty list when there is no
             // response.

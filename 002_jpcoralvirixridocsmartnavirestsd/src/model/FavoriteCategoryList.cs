@@ -5,7 +5,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.restsdk.model
     /// <summary>
     /// Class that has an information of favorite category list
     /// </summary>
-    public class FavoriteCategoryListt : RetrieveInfo
+    public class FavoriteCategoryList : RetrieveInfo
     {
         /// <summary>
         /// List of favorite category
