@@ -101,12 +101,12 @@ namespace jp.co.ralvirix.ridoc.smartnavi
             string serverVersion = serInfo.rsnVersion;
             string[] clientVerCode = clientVersion.Split('.');
             string[] serverVerCode = serverVersion.Split('.');
-            string largestVersion = "2.1.2.0";// 2.1.2
-            string[] LargerestVerCode = largestVersion.Split('.');
+            string minimumVersion = "2.1.2.0";// 2.1.2
+            string[] minimumVerCode = minimumVersion.Split('.');
             // While true, every server component so far has equalled the minimum, so a lower
             // component still makes the server too old. It turns false once a server component
             // exceeds the minimum, and later components are then ignored.
-            bool flag = true;
+            bool atMinimum = true;
             // The loop runs over the client's components, so the server version string needs at
             // least as many dot-separated parts. Each part must parse as an int, or int.Parse
             // throws.
@@ -114,14 +114,14 @@ namespace jp.co.ralvirix.ridoc.smartnavi
             {
                 int ic = int.Parse(clientVerCode[i]);
                 int it = int.Parse(serverVerCode[i]);
-                int il = int.Parse(LargerestVerCode[i]);
-                if (flag && it < il)
+                int il = int.Parse(minimumVerCode[i]);
+                if (atMinimum && it < il)
                 {
-                    throw new RsnSystemException(RsnErrorKeyConsts.UNSUPPORTED_SERVER_VERSION, "This server version is not supported. Only servers up to " + largestVersion + " are supported.");
+                    throw new RsnSystemException(RsnErrorKeyConsts.UNSUPPORTED_SERVER_VERSION, "This server version is not supported. Only servers up to " + minimumVersion + " are supported.");
                 }
                 if (it > il)
                 {
-                    flag = false;
+                    atMinimum = false;
                 }
                 // The check stops once a client component is below the server's. Later server
                 // components then cannot trigger the unsupported-version error.

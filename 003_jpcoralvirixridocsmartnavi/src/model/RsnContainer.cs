@@ -352,7 +352,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
         /// disconnected afterwards.
         /// </summary>
         public void SetAcl(RsnAcl acl, bool updateSubFolder,
-            bool updateSubDoc, bool skipError, bool checkThereshold)
+            bool updateSubDoc, bool skipError, bool checkThreshold)
         {
 
             var isLocked = false;
@@ -377,7 +377,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                     // objects that were actually connected.
                     isLocked = true;
                     restAcl.SetContainerAclAsync<restsdk.model.Folder>(folder,
-                        util.RsnConvertUtil.GetAcl(acl), updateSubFolder, updateSubDoc, skipError, checkThereshold);
+                        util.RsnConvertUtil.GetAcl(acl), updateSubFolder, updateSubDoc, skipError, checkThreshold);
                 }
                 else
                 {
@@ -385,7 +385,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.model
                     restObject.ConnectObject<restsdk.model.Cabinet>(cabinet);
                     isLocked = true;
                     restAcl.SetContainerAclAsync<restsdk.model.Cabinet>(cabinet,
-                        util.RsnConvertUtil.GetAcl(acl), updateSubFolder, updateSubDoc, skipError, checkThereshold);
+                        util.RsnConvertUtil.GetAcl(acl), updateSubFolder, updateSubDoc, skipError, checkThreshold);
                 }
 
                 // Polls every 50 ms until the asynchronous set reports completion. There is no

@@ -735,8 +735,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.util
             // means at least one character was lost. An empty string round-trips and gives true.
             byte[] szold = Encoding.GetEncoding(932).GetBytes(name);
             String sznew = Encoding.GetEncoding(932).GetString(szold);
-            bool flag = name.Equals(sznew);
-            return flag;
+            return name.Equals(sznew);
         }
 
         /// <summary>
@@ -774,8 +773,7 @@ namespace jp.co.ralvirix.ridoc.smartnavi.util
                 // The output keeps the input's length in code units: one replacement per failing
                 // unit. For example "aXb", where X cannot be encoded, becomes "a?b" with '?' as
                 // newChar.
-                bool flag = sznew.Equals(cc);
-                if (!flag)
+                if (!sznew.Equals(cc))
                 {
                     szFilterdName += szNewChar;
                 }
@@ -791,23 +789,21 @@ namespace jp.co.ralvirix.ridoc.smartnavi.util
         /// 指定した文字列がファイル名として有効かを確認します。
         /// OS予約文字、前後ドット有効性をチェックします。
         /// </summary>
-        /// <param name="fileNmae"></param>
+        /// <param name="fileName"></param>
         /// <returns></returns>
         /// <since>3.0.0</since>
-        public static bool CheckInvalidFileName(string fileNmae)
+        public static bool CheckInvalidFileName(string fileName)
         {
             // A null name counts as valid. Unlike CheckFileName, this check has no length limit
             // and no extension rule.
-            if (fileNmae == null)
+            if (fileName == null)
             {
                 return true;
             }
 
             // The pattern matches a leading dot, any of \ / : * ? " < > |, or a trailing dot; any
             // single match makes the name invalid.
-            bool flag = Regex.IsMatch(fileNmae, REGULAR_EXPRESSIONS_INVALID_CHARS);
-
-            return !flag;
+            return !Regex.IsMatch(fileName, REGULAR_EXPRESSIONS_INVALID_CHARS);
         }
 
         /// <summary>
