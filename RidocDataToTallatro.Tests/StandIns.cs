@@ -35,7 +35,7 @@ namespace RidocDataToTallatro.Tests
 
             int sqlPort = FreePort();
             Start(Path.Combine(root, "stubs", "SqlServer", "bin", configuration, "net10.0", "SqlServer.dll"),
-                sqlPort + " \"" + Path.Combine(WorkDirectory, "ridoc.db") + "\" \"" + Path.Combine(root, "001_RidocDataToTallatro", "sql", "schema.sql") + "\"");
+                sqlPort + " \"" + Path.Combine(WorkDirectory, "ridoc.db") + "\" \"" + Path.Combine(root, "RidocDataToTallatro", "sql", "schema.sql") + "\"");
             SqlServer = "127.0.0.1," + sqlPort;
 
             int documentPort = FreePort();
